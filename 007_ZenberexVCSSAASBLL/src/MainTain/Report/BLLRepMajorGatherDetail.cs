@@ -1,0 +1,40 @@
+using System.Data;
+using Zenberex.VCS_SAAS.DAL;
+using Zenberex.VCS_SAAS.Interface.Common;
+using Zenberex.VCS_SAAS.Common;
+
+namespace Zenberex.VCS_SAAS.BLL.MainTain.Report
+{
+    public class BLLRepMajorGatherDetail
+    {
+        #region 变量
+        OracleDataAccess oracleDataAccess = OracleDataAccess.CreateDataAccess();
+        #endregion
+
+        #region 主营汇总明细信息
+        /// <summary>
+        /// 查找主营汇总明细信息
+        /// </summary>
+        /// <param name="intRecordCount"></param>
+        /// <param name="intPageIndex"></param>
+        /// <param name="pageSize"></param>
+        /// <param name="strWhereCondition"></param>
+        /// <param name="strSortExpression"></param>
+        /// <param name="strSortDirection"></param>
+        /// <param name="strAggregate"></param>
+        /// <param name="strGroupBy"></param>
+        /// <returns></returns>
+        public DataSet GetMajorGatherDetailInFo(ref int intRecordCount, int intPageIndex, int pageSize, string strWhereCondition,
+            string strSortExpression,string strSortDirection, string strAggregate, string strGroupBy)
+        {
+            IPageDataHandle PageData = new DataHandleHelper();
+            DataSet ds = new DataSet();
+
+            ds = PageData.GetDataObject(ref intRecordCount, "v_report_rstaffachievement", intPageIndex, pageSize,
+                strWhereCondition, strSortExpression, strSortDirection, strAggregate, strGroupBy);
+
+            return ds;
+        }
+        #endregion
+    }
+}
