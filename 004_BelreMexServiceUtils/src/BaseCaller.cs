@@ -44,7 +44,7 @@ namespace BelreMex.Service.Utils
 
             // Channel is created before the try, so a failure while creating it is not turned into
             // a -400 reply and propagates to the caller; the channel is never closed here.
-            ISOADataGeter proxy = new ChannelFactory.Channel<ISOADataGeter>().CreateChannel(EndPointName, ServiceUrl);
+            ISOADataGeter proxy = new System.ChannelFactory.Channel<ISOADataGeter>().CreateChannel(EndPointName, ServiceUrl);
             try
             { 
                 // Token must be set before signing so that the sign covers it; swapping the two
