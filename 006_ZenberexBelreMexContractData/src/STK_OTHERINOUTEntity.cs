@@ -46,6 +46,7 @@ namespace Zenberex.BelreMex.Contract.Data
         private string _receiver;
         private decimal _logisticsId;
         private string _logisticsName;
+        private decimal _priorityId;
         private int _isAutomatic;
         private string _topRefBillCode;
         private decimal _refBehalFamt;
@@ -371,6 +372,15 @@ namespace Zenberex.BelreMex.Contract.Data
         {
             set { _logisticsName = value; }
             get { return _logisticsName; }
+        }
+
+        /// <summary>
+        /// 优先级
+        /// </summary>
+        public decimal PriorityId
+        {
+            set { _priorityId = value; }
+            get { return _priorityId; }
         }
 
         /// <summary>

@@ -11,19 +11,32 @@ namespace Zenberex.VCS_SAAS.BLL.Finance
     public class BLLABSTRACTTYPE
     {
         private readonly OracleDataAccess _oracleDataAccess = OracleDataAccess.CreateDataAccess();
-
+        /// <summary>
+        /// 方法名称：GetABSTRACTTYPEInFo 
+        /// 功    能：获取摘要信息
+        /// 创建日期：2014-09-16
+        /// </summary>		
         public DataTable GetABSTRACTTYPEInFo()
         {
             return _oracleDataAccess.ExecuteDataSet("up_ABSTRACTTYPE_GetInFo", "", "").Tables[0];
         }
-
+        /// <summary>
+        /// 方法名称：DeleteABSTRACTTYPE 
+        /// 功    能：删除摘要信息
+        /// 创建日期：2014-09-16
+        /// </summary>	
         public string DeleteABSTRACTTYPE(string id)
         {
             object[] infos = new object[2];
-            infos[1] = Util._c.ToInt(id);
+            infos[1] = XFrame.Util._c.ToInt(id);
             string returnValue = _oracleDataAccess.ExecuteNonQuery("UP_ABSTRACTTYPE_DELETE", "删除摘要信息", "rMessage", infos).ToString();
             return returnValue;
         }
+        /// <summary>
+        /// 方法名称：AddABSTRACTTYPE 
+        /// 功    能：添加摘要信息
+        /// 创建日期：2014-09-16
+        /// </summary>	
         public string AddABSTRACTTYPE(BAS_ABSTRACTTYPEEntity objOther)
         {
             object[] infos = new object[2];
@@ -33,7 +46,11 @@ namespace Zenberex.VCS_SAAS.BLL.Finance
         }
 
 
-
+        /// <summary>
+        /// 方法名称：EditABSTRACTTYPE 
+        /// 功    能：修改摘要信息
+        /// 创建日期：2014-09-16
+        /// </summary>	
         public string EditABSTRACTTYPE(BAS_ABSTRACTTYPEEntity objOther)
         {
             object[] infos = new object[3];
