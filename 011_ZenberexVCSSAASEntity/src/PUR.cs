@@ -178,7 +178,7 @@ namespace Zenberex.VCS_SAAS.Entity
         public string VENDORCODE { get; set; }
         public string DATES { get; set; }
         public string INTYPE { get; set; }
-        public string PAYMENT { get; set; }
+        public decimal PAYMENT { get; set; }
         public string BANKNO { get; set; }
         public string TAXTYPE { get; set; }
         public string TICKETNO { get; set; }

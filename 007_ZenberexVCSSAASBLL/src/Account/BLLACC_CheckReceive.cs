@@ -28,13 +28,13 @@ namespace Zenberex.VCS_SAAS.BLL.Account
         {
             // GetDataObject fills the total through this ref; the caller's pageCount only changes
             // after the query returns.
-            string dataCount = "";
+            int dataCount = 0;
             IPageDataHandle objIPage = new DataHandleHelper(); 
             // Sorting is always "id desc"; the sortField and sortDirectory arguments are never
             // used.
             DataTable dt = objIPage.GetDataObject("v_getCHECKReceive", ref dataCount, pageIndex, strWhereCondition,
                                                   "id", "desc","查询收款核销信息");
-            pageCount = dataCount;
+            pageCount = dataCount.ToString();
             return dt;
         }
         

@@ -15,7 +15,6 @@ using Zenberex.VCS_SAAS.Common.JDcomm;
 using Zenberex.VCS_SAAS.BLL.Ordering;
 using Zenberex.VCS_SAAS.Entity.CRM;
 using Zenberex.VCS_SAAS.DAL.CRM;
-using Zenberex.VCS_SAAS.Common.Enum;
 using Zenberex.VCS_SAAS.BLL.Common;
 using Zenberex.VCS_SAAS.Common.Validator;
 using Zenberex.VCS_SAAS.BLL.Car;

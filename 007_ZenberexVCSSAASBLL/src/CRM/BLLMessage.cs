@@ -1,4 +1,5 @@
 using System;
+using Zenberex.BelreMex.Contract.Data;
 using System.Data;
 using System.Data.OracleClient;
 using Zenberex.VCS_SAAS.DAL;

@@ -1,6 +1,5 @@
 using System;
 using Zenberex.VCS_SAAS.Common;
-using Zenberex.VCS_SAAS.Common.Common;
 using Zenberex.VCS_SAAS.DAL;
 using Zenberex.VCS_SAAS.Interface.Common;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using Zenberex.VCS_SAAS.Common;
-using Zenberex.VCS_SAAS.Common.Common;
 using Zenberex.VCS_SAAS.DAL;
 using Zenberex.VCS_SAAS.Entity.Common;
 using Zenberex.VCS_SAAS.Interface.Common;

@@ -9,6 +9,7 @@ using Zenberex.VCS_SAAS.BLL.Common;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using XFrame;
+using Util = XFrame.Util;
 using Zenberex.VCS_SAAS.BLL.Account;
 
 namespace Zenberex.VCS_SAAS.BLL.Common

@@ -6,7 +6,6 @@ using Zenberex.VCS_SAAS.Common;
 using Zenberex.VCS_SAAS.Entity.Common;
 using Zenberex.VCS_SAAS.Entity;
 using Zenberex.VCS_SAAS.BLL.Logistics;
-using Zenberex.VCS_SAAS.Common.Common;
 using System.Data.Common;
 using Zenberex.VCS_SAAS.Interface.Common;
 using Zenberex.VCS_SAAS.DAL;

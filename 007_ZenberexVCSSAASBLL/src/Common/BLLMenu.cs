@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Web.UI.WebControls;
 using XFrame;
+using Util = XFrame.Util;
 using Zenberex.VCS_SAAS.Common;
 using Zenberex.VCS_SAAS.DAL;
 using Zenberex.VCS_SAAS.Entity;

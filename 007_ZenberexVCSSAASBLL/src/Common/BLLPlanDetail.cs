@@ -371,11 +371,11 @@ namespace Zenberex.VCS_SAAS.BLL.Common
             objParams[3] = intBillid;
             objParams[4] = intCustomerId;
             objParams[5] = LoginHelper.UserId;
-            objParams[6] = new Zenberex.VCS_SAAS.BLL.BLLUser().GetUserName();
+            objParams[6] = new Zenberex.VCS_SAAS.BLL.Common.BLLUser().GetUserName();
 
             //日志
             string strOperLog = "配送单客户明细 过账处理： UserId=" + LoginHelper.UserId +
-                                " UserName=" + new Zenberex.VCS_SAAS.BLL.BLLUser().GetUserName() +
+                                " UserName=" + new Zenberex.VCS_SAAS.BLL.Common.BLLUser().GetUserName() +
                                 " BillId=" + intBillid + " CustomerId=" + intCustomerId;
 
             string strResult = oracleDataAccess.ExecuteNonQuery("app_check_planDetail", strOperLog, "aMessage", objParams).ToString();
@@ -405,7 +405,7 @@ namespace Zenberex.VCS_SAAS.BLL.Common
 
             //日志
             string strOperLog = "配送单客户明细 收银处理： UserId=" + LoginHelper.UserId +
-                                " UserName=" + new Zenberex.VCS_SAAS.BLL.BLLUser().GetUserName() +
+                                " UserName=" + new Zenberex.VCS_SAAS.BLL.Common.BLLUser().GetUserName() +
                                 " BillId=" + strMid + " CustomerId=" + strCustomer;
             string strResult = oracleDataAccess.ExecuteNonQuery("up_Plan_Settle", strOperLog, "rMessage", objParams).ToString();
             return strResult;

@@ -6,6 +6,7 @@ using Zenberex.VCS_SAAS.Interface.Common;
 using System.Data;
 using Zenberex.VCS_SAAS.DAL;
 using XFrame;
+using Util = XFrame.Util;
 
 namespace Zenberex.VCS_SAAS.BLL.Common
 {

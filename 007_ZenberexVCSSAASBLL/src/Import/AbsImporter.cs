@@ -179,7 +179,7 @@ namespace Zenberex.VCS_SAAS.BLL.Import
                         sqlValueBuilder.Append(defaultValue.Trim() + ",");
                         continue;
                     }
-                    Cell cell = row.GetCell(column.Index);
+                    ICell cell = row.GetCell(column.Index);
                     if (cell == null)
                     {
                         string value = GetCellValueFormate("", column);
@@ -188,7 +188,7 @@ namespace Zenberex.VCS_SAAS.BLL.Import
                     }
                     string cellValue;
                     string formatted;
-                    if ((column.Title.EndsWith("日期") || column.Title.EndsWith("时间")) && cell.CellType == CellType.NUMERIC && cell.NumericCellValue > 0)
+                    if ((column.Title.EndsWith("日期") || column.Title.EndsWith("时间")) && cell.CellType == CellType.Numeric && cell.NumericCellValue > 0)
                     {
                         rowEmpty = true;
                         try
@@ -197,14 +197,14 @@ namespace Zenberex.VCS_SAAS.BLL.Import
                         }
                         catch
                         {
-                            cell.SetCellType(CellType.STRING);
+                            cell.SetCellType(CellType.String);
                             cellValue = cell.StringCellValue;
                         }
                         formatted = GetCellValueFormate(cellValue.Trim(), column);
                     }
                     else
                     {
-                        cell.SetCellType(CellType.STRING);
+                        cell.SetCellType(CellType.String);
                         cellValue = cell.StringCellValue;
                         formatted = GetCellValueFormate(cellValue.Trim(), column);
                         if (!string.IsNullOrEmpty(cellValue))
@@ -278,7 +278,7 @@ namespace Zenberex.VCS_SAAS.BLL.Import
 
         protected void ImportBrand(List<string> arr)
         {
-            ICaller localCaller = ServiceCallerFactory.Create(CallerType.Full, 0);
+            ICaller localCaller = ServiceCallerFactory.Create(CallerType.DataCenter, 0);
             RequestPacket req = new RequestPacket(string.Empty, "MainKeyAction.ImportBrand");
             req.SetParameter("name", arr);
             req.SetParameter("rentId", RentId);
@@ -299,7 +299,7 @@ namespace Zenberex.VCS_SAAS.BLL.Import
             HSSFRow namesRow = sheet.GetRow(0) as HSSFRow;
             for (int i = namesRow.FirstCellNum; i < namesRow.LastCellNum; i++)
             {
-                if (namesRow.GetCell(i) != null) { namesRow.GetCell(i).SetCellType(CellType.STRING); }
+                if (namesRow.GetCell(i) != null) { namesRow.GetCell(i).SetCellType(CellType.String); }
                 if (namesRow.GetCell(i) == null || namesRow.GetCell(i).StringCellValue.Trim() == "")
                 {
                     break;

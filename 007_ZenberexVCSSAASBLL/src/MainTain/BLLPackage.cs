@@ -50,7 +50,7 @@ namespace Zenberex.VCS_SAAS.BLL.MainTain
         public string AddPackageInfo(SER_PACKAGEEntity objEntity)
         {
 
-            object objReturn = oracleDataAccess.ExecuteNonQuery(
+            string objReturn = oracleDataAccess.ExecuteNonQuery(
                                                 "up_Package_Insert",
                                                  "添加维修套餐信息信息" + "   操作时间：" + System.DateTime.Now + "操作者ID：" + Zenberex.VCS_SAAS.Common.LoginHelper.UserId,
                                                  "rMessage",
@@ -71,7 +71,7 @@ namespace Zenberex.VCS_SAAS.BLL.MainTain
         public string EditPackageInfo(SER_PACKAGEEntity objEntity)
         {
 
-            object objReturn = oracleDataAccess.ExecuteNonQuery(
+            string objReturn = oracleDataAccess.ExecuteNonQuery(
                                                 "up_Package_Edit",
                                                  "编辑维修套餐ID为'" + objEntity.ID.ToString() + "'的信息" + "   操作时间：" + System.DateTime.Now + "操作者ID：" + Zenberex.VCS_SAAS.Common.LoginHelper.UserId,
                                                  "rMessage",
@@ -89,7 +89,7 @@ namespace Zenberex.VCS_SAAS.BLL.MainTain
         public string DeletePackageInfo(int intID)
         {
 
-            object objReturn = oracleDataAccess.ExecuteNonQuery(
+            string objReturn = oracleDataAccess.ExecuteNonQuery(
                                                 "up_Package_Delete",
                                                  "删除维修套餐ID为'" + intID + "'的信息" + "   操作时间：" + System.DateTime.Now + "操作者ID：" + Zenberex.VCS_SAAS.Common.LoginHelper.UserId,
                                                  "rMessage",
@@ -147,7 +147,7 @@ namespace Zenberex.VCS_SAAS.BLL.MainTain
         public string AddPackageMainTainInfo(SER_PACKAGEMAINTAINEntity objEntity, int intRefID)
         {
 
-            object objReturn = oracleDataAccess.ExecuteNonQuery(
+            string objReturn = oracleDataAccess.ExecuteNonQuery(
                                                 "up_packagemaintain_Insert",
                                                  "添加维修套餐对应维修项目信息" + "   操作时间：" + System.DateTime.Now + "操作者ID：" + Zenberex.VCS_SAAS.Common.LoginHelper.UserId,
                                                  "rMessage",
@@ -174,7 +174,7 @@ namespace Zenberex.VCS_SAAS.BLL.MainTain
         public string EditPackageMainTainInfo(SER_PACKAGEMAINTAINEntity objEntity, int intRefID)
         {
 
-            object objReturn = oracleDataAccess.ExecuteNonQuery(
+            string objReturn = oracleDataAccess.ExecuteNonQuery(
                                                 "up_packagemaintain_Edit",
                                                  "编辑维修套餐对应维修项目信息" + "   操作时间：" + System.DateTime.Now + "操作者ID：" + Zenberex.VCS_SAAS.Common.LoginHelper.UserId,
                                                  "rMessage",
@@ -198,7 +198,7 @@ namespace Zenberex.VCS_SAAS.BLL.MainTain
         public string DeletePackageMainTainInfo(int intID)
         {
 
-            object objReturn = oracleDataAccess.ExecuteNonQuery(
+            string objReturn = oracleDataAccess.ExecuteNonQuery(
                                                 "up_packagemaintain_Delete",
                                                  "删除维修套餐对应维修项目信息ID为'" + intID + "'的信息" + "   操作时间：" + System.DateTime.Now + "操作者ID：" + Zenberex.VCS_SAAS.Common.LoginHelper.UserId,
                                                  "rMessage",
@@ -217,7 +217,7 @@ namespace Zenberex.VCS_SAAS.BLL.MainTain
         public string AddPackageProductInfo(SER_PACKAGEPRODUCTEntity objEntity)
         {
 
-            object objReturn = oracleDataAccess.ExecuteNonQuery(
+            string objReturn = oracleDataAccess.ExecuteNonQuery(
                                                 "up_packageproduct_Insert",
                                                  "添加维修套餐对应零件信息" + "   操作时间：" + System.DateTime.Now + "操作者ID：" + Zenberex.VCS_SAAS.Common.LoginHelper.UserId,
                                                  "rMessage",
@@ -243,7 +243,7 @@ namespace Zenberex.VCS_SAAS.BLL.MainTain
         public string EditPackageProductInfo(SER_PACKAGEPRODUCTEntity objEntity)
         {
 
-            object objReturn = oracleDataAccess.ExecuteNonQuery(
+            string objReturn = oracleDataAccess.ExecuteNonQuery(
                                                 "up_packageproduct_Edit",
                                                  "编辑维修套餐对应零件信息" + "   操作时间：" + System.DateTime.Now + "操作者ID：" + Zenberex.VCS_SAAS.Common.LoginHelper.UserId,
                                                  "rMessage",
@@ -267,7 +267,7 @@ namespace Zenberex.VCS_SAAS.BLL.MainTain
         public string DeletePackageProductInfo(int intID)
         {
 
-            object objReturn = oracleDataAccess.ExecuteNonQuery(
+            string objReturn = oracleDataAccess.ExecuteNonQuery(
                                                 "up_packageproduct_Delete",
                                                  "维修套餐对应零件信息ID为'" + intID + "'的信息" + "   操作时间：" + System.DateTime.Now + "操作者ID：" + Zenberex.VCS_SAAS.Common.LoginHelper.UserId,
                                                  "rMessage",

@@ -2,6 +2,7 @@ using System;
 using System.Data.Common;
 using System.Data;
 using XFrame;
+using Util = XFrame.Util;
 using Zenberex.VCS_SAAS.Common;
 using Zenberex.VCS_SAAS.DAL;
 using Zenberex.VCS_SAAS.Interface.Common;

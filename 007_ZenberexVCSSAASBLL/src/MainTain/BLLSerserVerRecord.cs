@@ -48,7 +48,7 @@ namespace Zenberex.VCS_SAAS.BLL.MainTain
         public string AddSerserVerRecordInfo(SER_SERVERRECORDEntity obj)
         {
 
-            object objReturn = oracleDataAccess.ExecuteNonQuery(
+            string objReturn = oracleDataAccess.ExecuteNonQuery(
                                                 "up_SERSERVERRECORD_insert",
                                                 "添加汽车服务档案信息" + "   操作时间：" + System.DateTime.Now + "操作者ID：" + Zenberex.VCS_SAAS.Common.LoginHelper.UserId,
                                                 "rmessage",
@@ -159,7 +159,7 @@ namespace Zenberex.VCS_SAAS.BLL.MainTain
         public string EditSerserVerRecordInfo(SER_SERVERRECORDEntity obj)
         {
 
-            object objReturn = oracleDataAccess.ExecuteNonQuery(
+            string objReturn = oracleDataAccess.ExecuteNonQuery(
                                                 "up_SERSERVERRECORD_Edit",
                                                 "编辑汽车服务档案信息" + "   操作时间：" + System.DateTime.Now + "操作者ID：" + Zenberex.VCS_SAAS.Common.LoginHelper.UserId,
                                                 "rmessage",
@@ -272,7 +272,7 @@ namespace Zenberex.VCS_SAAS.BLL.MainTain
         public string DeleteSerserVerRecordInfo(int StrID)
         {
 
-            object objReturn = oracleDataAccess.ExecuteNonQuery(
+            string objReturn = oracleDataAccess.ExecuteNonQuery(
                                                 "up_SERSERVERRECORD_Delete",
                                                 "编辑汽车服务档案信息。" + "   操作时间：" + System.DateTime.Now + "操作者ID：" + Zenberex.VCS_SAAS.Common.LoginHelper.UserId + "汽车服务档案ID：" + StrID,
                                                 "rmessage",
@@ -312,7 +312,7 @@ namespace Zenberex.VCS_SAAS.BLL.MainTain
         public string RunSerserVerRecordInfo(string id)
         {
 
-            object objReturn = oracleDataAccess.ExecuteNonQuery(
+            string objReturn = oracleDataAccess.ExecuteNonQuery(
                                                 "up_SERSERVERRECORDRUN_Edit",
                                                 "启动汽车服务档案信息" + "   操作时间：" + System.DateTime.Now + "操作者ID：" + Zenberex.VCS_SAAS.Common.LoginHelper.UserId,
                                                 "rmessage",
@@ -329,7 +329,7 @@ namespace Zenberex.VCS_SAAS.BLL.MainTain
         public string StopSerserVerRecordInfo(string id)
         {
 
-            object objReturn = oracleDataAccess.ExecuteNonQuery(
+            string objReturn = oracleDataAccess.ExecuteNonQuery(
                                                 "up_SERSERVERRECORDSTOP_Edit",
                                                 "停用汽车服务档案信息" + "   操作时间：" + System.DateTime.Now + "操作者ID：" + Zenberex.VCS_SAAS.Common.LoginHelper.UserId,
                                                 "rmessage",

@@ -72,7 +72,7 @@ namespace Zenberex.VCS_SAAS.BLL.Member
         /// <returns>返回成功/失败的消息。</returns>
         public string insert(MBR_MEMBERCLASSEntity ent)
         {
-            object objID = oracleDataAccess.ExecuteNonQuery(
+            string objID = oracleDataAccess.ExecuteNonQuery(
                                                 "up_MBR_MEMBERCLASS_insert",
                                                  "新增。",
                                                  "rMessage",
@@ -95,7 +95,7 @@ namespace Zenberex.VCS_SAAS.BLL.Member
         /// <returns>返回成功/失败的消息。</returns>
         public string save(MBR_MEMBERCLASSEntity ent)
         {
-            object objID = oracleDataAccess.ExecuteNonQuery(
+            string objID = oracleDataAccess.ExecuteNonQuery(
                                                 "up_MBR_MEMBERCLASS_edit",
                                                  "保存。",
                                                  "rMessage",
@@ -119,7 +119,7 @@ namespace Zenberex.VCS_SAAS.BLL.Member
         /// <returns>返回成功/失败的消息。</returns>
         public string delete(MBR_MEMBERCLASSEntity ent)
         {
-            object objID = oracleDataAccess.ExecuteNonQuery(
+            string objID = oracleDataAccess.ExecuteNonQuery(
                                                 "up_MBR_MEMBERCLASS_delete",
                                                  "删除。",
                                                  "rMessage",
@@ -139,7 +139,7 @@ namespace Zenberex.VCS_SAAS.BLL.Member
         /// <returns>返回成功/失败的消息。</returns>
         public string insertDetail(MBR_MEMBERCLASSDETAILEntity ent)
         {
-            object objID = oracleDataAccess.ExecuteNonQuery(
+            string objID = oracleDataAccess.ExecuteNonQuery(
                                                 "up_MBR_MEMBERCLsDETAIL_insert",
                                                  "新增。",
                                                  "rMessage",
@@ -164,7 +164,7 @@ namespace Zenberex.VCS_SAAS.BLL.Member
         /// <returns>返回成功/失败的消息。</returns>
         public string saveDetail(MBR_MEMBERCLASSDETAILEntity ent)
         {
-            object objID = oracleDataAccess.ExecuteNonQuery(
+            string objID = oracleDataAccess.ExecuteNonQuery(
                                                 "up_MBR_MEMBERCLASSDETAIL_edit",
                                                  "保存。",
                                                  "rMessage",
@@ -189,7 +189,7 @@ namespace Zenberex.VCS_SAAS.BLL.Member
         /// <returns>返回成功/失败的消息。</returns>
         public string deleteDetail(MBR_MEMBERCLASSDETAILEntity ent)
         {
-            object objID = oracleDataAccess.ExecuteNonQuery(
+            string objID = oracleDataAccess.ExecuteNonQuery(
                                                 "up_MBR_MEMBERCLsDETAIL_delete",
                                                  "删除。",
                                                  "rMessage",

@@ -114,7 +114,7 @@ namespace Zenberex.VCS_SAAS.BLL.Stock
             int recordCountOut = 0;
             strWhereCondition = strWhereCondition + " and mid=" + ToIdLiteral(id);
             IPageDataHandle pageDataHandle = new DataHandleHelper();
-            DataTable dtReceipt = pageDataHandle.GetDataObject(out recordCountOut, "v_getallotdetailinfo", pageIndex,
+            DataTable dtReceipt = pageDataHandle.GetDataObject("v_getallotdetailinfo", out recordCountOut, pageIndex,
                                                                strWhereCondition, sortField, sortDirectory, "通过调拨ID获得明细信息", pagesize);
             pageCount = recordCountOut.ToString();
             return dtReceipt;

@@ -1,6 +1,7 @@
 namespace Zenberex.VCS_SAAS.BLL.Stock
 {
     using System;
+    using Zenberex.BelreMex.Contract.Data;
     using System.Data;
     using System.Data.Common;
     using Zenberex.VCS_SAAS.Common;

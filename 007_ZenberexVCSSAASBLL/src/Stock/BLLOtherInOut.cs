@@ -1,4 +1,5 @@
 using System;
+using Zenberex.BelreMex.Contract.Data;
 using System.Data;
 using System.Data.Common;
 using System.Linq;

@@ -1,4 +1,5 @@
 using System;
+using Zenberex.BelreMex.Contract.Data;
 using System.Linq;
 using Zenberex.VCS_SAAS.DAL;
 using System.Data;
@@ -220,8 +221,8 @@ namespace Zenberex.VCS_SAAS.BLL.Stock
             // Chain and tenant are converted to integers before the state and document number are
             // passed on.
             object[] args = new object[5];
-            args[1] = Utils.ToInt(LoginHelper.ChainId);
-            args[2] = Utils.ToInt(LoginHelper.RentID);
+            args[1] = _c.ToInt(LoginHelper.ChainId);
+            args[2] = _c.ToInt(LoginHelper.RentID);
             args[3] = state;
             args[4] = docNo;
             var result = _oracleDataAccess.ExecuteNonQuery("up_stkOtherOut_insetState", args).ToString();
@@ -240,9 +241,9 @@ namespace Zenberex.VCS_SAAS.BLL.Stock
         {
             const string msg = "修改仓库和数量";
             object[] args = new object[8];
-            args[1] = Utils.ToInt(mid);
-            args[2] = Utils.ToInt(LoginHelper.RentID);
-            args[3] = Utils.ToInt(LoginHelper.ChainId);
+            args[1] = _c.ToInt(mid);
+            args[2] = _c.ToInt(LoginHelper.RentID);
+            args[3] = _c.ToInt(LoginHelper.ChainId);
             args[4] = whid;
             args[5] = qty;
             args[6] = id;
