@@ -41,6 +41,7 @@ namespace OracleStandIn
         private static readonly object Sync = new object();
         private static readonly Dictionary<string, (string Name, ArgDirection Direction)[]> Procedures = new Dictionary<string, (string, ArgDirection)[]>(StringComparer.OrdinalIgnoreCase);
         private static readonly Dictionary<string, DataTable[]> Rows = new Dictionary<string, DataTable[]>(StringComparer.OrdinalIgnoreCase);
+        private static readonly Dictionary<string, string> Messages = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         private static readonly List<JournalEntry> Entries = new List<JournalEntry>();
         private static int _lastNumber;
 
@@ -51,6 +52,7 @@ namespace OracleStandIn
             {
                 Procedures.Clear();
                 Rows.Clear();
+                Messages.Clear();
                 Entries.Clear();
                 _lastNumber = 0;
             }
@@ -66,6 +68,17 @@ namespace OracleStandIn
         public static void PutRows(string procedureOrTable, params DataTable[] tables)
         {
             lock (Sync) Rows[procedureOrTable.Trim()] = tables;
+        }
+
+        /// <summary>The message a procedure answers in its OUT arguments instead of "1:&lt;next number&gt;", e.g. "0:库存不足".</summary>
+        public static void PutMessage(string procedure, string message)
+        {
+            lock (Sync) Messages[procedure.Trim()] = message;
+        }
+
+        internal static string FindMessage(string procedure)
+        {
+            lock (Sync) return Messages.TryGetValue(procedure.Trim(), out var message) ? message : null;
         }
 
         /// <summary>The committed commands, oldest first. Commands run in a transaction join it at commit; a rollback drops them.</summary>

@@ -147,7 +147,7 @@ namespace OracleStandIn
             for (int i = 0; i < args.Length; i++)
             {
                 if (args[i].Direction == ArgDirection.RefCursor) results.Add(StandInDb.FindRows(CommandText, results.Count, args[i].Name));
-                else if (args[i].Direction == ArgDirection.Out) _parameters[i].Value = "1:" + StandInDb.NextNumber();
+                else if (args[i].Direction == ArgDirection.Out) _parameters[i].Value = StandInDb.FindMessage(CommandText) ?? "1:" + StandInDb.NextNumber();
             }
             return results.ToArray();
         }
