@@ -44,7 +44,7 @@ namespace Zenberex.VCS_SAAS.BLL.Common
         {
 
             object[] objParams = new object[4];
-            objParams[1] = objModule.aREANAME;
+            objParams[1] = objModule.aREACODE;
 
             objParams[2] = objModule.aREANAME;
             objParams[3] = objModule.rEMARK;

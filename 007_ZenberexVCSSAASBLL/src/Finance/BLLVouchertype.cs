@@ -164,6 +164,7 @@ namespace Zenberex.VCS_SAAS.BLL.Finance
                     return s;
                 }
             }
+            tran.Commit();
             myConn.Close();
             return s;
         }
@@ -220,6 +221,7 @@ namespace Zenberex.VCS_SAAS.BLL.Finance
                     return s;
                 }
             }
+            tran.Commit();
             myConn.Close();
             return s;
         }

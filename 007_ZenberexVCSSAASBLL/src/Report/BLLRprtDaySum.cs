@@ -187,8 +187,8 @@ namespace Zenberex.VCS_SAAS.BLL.Report
 
                 DataTable newdt = new DataTable();
                 newdt = dtAll;
-                dsall.Tables.Remove(dsall.Tables[0]);
-                dsall.Tables.Add(newdt);
+                dsall.Tables[0].Clear();
+                dsall.Tables[0].Merge(newdt);
 
                 dsall.Tables["table2"].Rows[0]["inCounts"] = sumInCounts;
                 dsall.Tables["table2"].Rows[0]["inDetails"] = sumInDetails;

@@ -1,0 +1,82 @@
+using System;
+using System.Data;
+using System.Linq;
+using OracleStandIn;
+using Xunit;
+using Zenberex.VCS_SAAS.BLL.Common;
+using Zenberex.VCS_SAAS.Entity;
+
+namespace Bll.Tests
+{
+    /// <summary>W1 master data: brands, warehouses, flow levels, areas (Common/).</summary>
+    public class MasterDataJobsTests : BllTestBase
+    {
+        [Fact]
+        public void BrandIsAddedAndTheBrandsAreListedPageByPage()
+        {
+            Declare("up_basbrand_insert", "rMessage", ArgDirection.Out, 5);
+            StandInDb.PutRows("BAS_BRAND", Table("ID,NAME", new object[] { "1", "博世" }, new object[] { "2", "曼牌" }, new object[] { "3", "NGK" }));
+            var bll = new BLLBrand();
+
+            string message = bll.AddBrandInFo("博世", "brand/bosch.png");
+            string pageCount = "";
+            DataTable page = bll.GetBrandInFo(ref pageCount, 2, " and rentid=2", "NAME", "asc", 2);
+
+            Assert.Equal("1:1", message);
+            Assert.Equal(new object[] { "2", "3", "博世", "brand/bosch.png" }, Call("up_basbrand_insert").Values.Select(v => v.Value).ToArray());
+            Assert.Equal("3", pageCount);
+            Assert.Equal("NGK", page.Rows.Cast<DataRow>().Single()["NAME"]);
+            Assert.Contains(StandInDb.Journal, e => e.CommandText.Contains("from BAS_BRAND where 1=1 and rentid=2 order by NAME asc"));
+        }
+
+        [Fact]
+        public void WarehouseChecksGiveTheNamesHolderAndWhetherAnUrgentStoreExists()
+        {
+            Declare("up_store_Validate", "rs", ArgDirection.RefCursor, 4);
+            Declare("up_store_ValidateDistrict", "rs", ArgDirection.RefCursor, 4);
+            var bll = new BBLStore();
+            Assert.Equal(-1, bll.ValidateName("总仓"));
+
+            StandInDb.PutRows("up_store_Validate", Table("id", new object[] { "7" }));
+            StandInDb.PutRows("up_store_ValidateDistrict", Table("n", new object[] { "1" }));
+            Assert.Equal(7, bll.ValidateName("总仓"));
+            Assert.False(bll.ValidateDistrict(""));
+            Assert.Equal(new object[] { "2", "3", 0 }, Call("up_store_ValidateDistrict").Values.Select(v => v.Value).ToArray());
+        }
+
+        [Fact]
+        public void FlowLevelBoundsLeftBlankGoAsNull()
+        {
+            Declare("up_FlowLevel_Insert", "rMessage", ArgDirection.Out, 11);
+
+            new BLLFlowLevel().AddFlowLevel(new BAS_FLOWLEVELEntity { FLOWLEVEL = "A", NOTES = "快动" }, "10", "", "3", "", "1.5", "");
+
+            Assert.Equal(new object[] { "2", "3", 10m, DBNull.Value, 3m, DBNull.Value, "A", "快动", 1.5m, DBNull.Value },
+                Call("up_FlowLevel_Insert").Values.Select(v => v.Value).ToArray());
+        }
+
+        [Fact]
+        public void AreaEditSendsTheAreasCodeNameAndRemark()
+        {
+            Declare("up_Area_Edit", "rMessage", ArgDirection.Out, 4);
+
+            new BLLArea().EditArea(new BAS_AREAEntity { aREACODE = "HD", aREANAME = "华东区", rEMARK = "改名" });
+
+            Assert.Equal(new object[] { "HD", "华东区", "改名" }, Call("up_Area_Edit").Values.Select(v => v.Value).ToArray());
+        }
+
+        // Declares a procedure as the code's object[] implies: slot 0 named first, then IN arguments p1..p(slots-1).
+        private static void Declare(string procedure, string first, ArgDirection direction, int slots)
+        {
+            StandInDb.DeclareProcedure(procedure, new[] { (first, direction) }.Concat(Enumerable.Range(1, slots - 1).Select(i => ("p" + i, ArgDirection.In))).ToArray());
+        }
+
+        private static DataTable Table(string columns, params object[][] rows)
+        {
+            var table = new DataTable();
+            foreach (string column in columns.Split(',')) table.Columns.Add(column);
+            foreach (object[] row in rows) table.Rows.Add(row);
+            return table;
+        }
+    }
+}
