@@ -137,7 +137,7 @@ namespace OracleStandIn
             return results;
         }
 
-        // A procedure: every OUT argument gets the message "1:<next number>", the n-th REF CURSOR the n-th table put in.
+        // A procedure: every OUT and IN OUT argument gets the message "1:<next number>", the n-th REF CURSOR the n-th table put in.
         private DataTable[] RunProcedure()
         {
             var args = StandInDb.FindProcedure(CommandText);
@@ -147,7 +147,7 @@ namespace OracleStandIn
             for (int i = 0; i < args.Length; i++)
             {
                 if (args[i].Direction == ArgDirection.RefCursor) results.Add(StandInDb.FindRows(CommandText, results.Count, args[i].Name));
-                else if (args[i].Direction == ArgDirection.Out) _parameters[i].Value = StandInDb.FindMessage(CommandText) ?? "1:" + StandInDb.NextNumber();
+                else if (args[i].Direction == ArgDirection.Out || args[i].Direction == ArgDirection.InOut) _parameters[i].Value = StandInDb.FindMessage(CommandText) ?? "1:" + StandInDb.NextNumber();
             }
             return results.ToArray();
         }

@@ -283,6 +283,7 @@ namespace Zenberex.VCS_SAAS.BLL.Account
                         if (entity.AMT == 0)
                         {
                             AddRemarks(entity.VENDORCODE + "该供应商应付金额为" + _c.IfNull(dr["应付金额"]).Trim() + "，请得新处理字段格式且不为0！");
+                            continue;
                         }
                     }
 

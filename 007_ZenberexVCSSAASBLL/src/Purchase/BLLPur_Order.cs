@@ -511,14 +511,14 @@ namespace Zenberex.VCS_SAAS.BLL.Purchase
 
             if (isCache == 1)
             {
-                if (HttpRuntime.Cache["PurchaseOrderInFo_" + LoginHelper.RentID + "_" + LoginHelper.ChainId + intId + intFlag] == null)
+                if (HttpRuntime.Cache["PurchasePlanOrderInFo_" + LoginHelper.RentID + "_" + LoginHelper.ChainId + intId + intFlag] == null)
                 {
                     dt = _oracleDataAccess.ExecuteDataSet("up_PlanOrder_GetInFo", strOperateLog, parameters).Tables[0];
-                    HttpRuntime.Cache["PurchaseOrderInFo_" + LoginHelper.RentID + "_" + LoginHelper.ChainId + intId + intFlag] = dt;
+                    HttpRuntime.Cache["PurchasePlanOrderInFo_" + LoginHelper.RentID + "_" + LoginHelper.ChainId + intId + intFlag] = dt;
                 }
                 else
                 {
-                    dt = (DataTable)HttpRuntime.Cache["PurchaseOrderInFo_" + LoginHelper.RentID + "_" + LoginHelper.ChainId + intId + intFlag];
+                    dt = (DataTable)HttpRuntime.Cache["PurchasePlanOrderInFo_" + LoginHelper.RentID + "_" + LoginHelper.ChainId + intId + intFlag];
                 }
             }
             else

@@ -21,7 +21,7 @@ namespace Zenberex.VCS_SAAS.BLL.Purchase
         /// <returns>执行结果</returns>
         public int AddRecycleInfo(PUR_RECYCLEEntity objRecycle)
         {
-            object[] objParameter = new object[40];
+            object[] objParameter = new object[41];
 
             objParameter[1] = objRecycle.RENTID;
             objParameter[2] = objRecycle.CHAINID;
@@ -55,16 +55,16 @@ namespace Zenberex.VCS_SAAS.BLL.Purchase
             objParameter[30] = objRecycle.CREATEDATE;
             objParameter[31] = objRecycle.CREATERNAME;
             objParameter[32] = objRecycle.EDITER;
-            objParameter[32] = objRecycle.EDITDATE;
-            objParameter[33] = objRecycle.EDITNAME;
-            objParameter[34] = objRecycle.SINGLEWEIGHT;
-            objParameter[35] = objRecycle.TOTALWEIGHT;
+            objParameter[33] = objRecycle.EDITDATE;
+            objParameter[34] = objRecycle.EDITNAME;
+            objParameter[35] = objRecycle.SINGLEWEIGHT;
+            objParameter[36] = objRecycle.TOTALWEIGHT;
             /*反审核：*/
-            objParameter[36] = objRecycle.UNAUDITNAME;
-            objParameter[37] = objRecycle.UNAUDITER;
-            objParameter[38] = objRecycle.UNAUDITDATE;
+            objParameter[37] = objRecycle.UNAUDITNAME;
+            objParameter[38] = objRecycle.UNAUDITER;
+            objParameter[39] = objRecycle.UNAUDITDATE;
             
-            objParameter[39] = objRecycle.TYPEID;
+            objParameter[40] = objRecycle.TYPEID;
           
             var intReturn = _oracleDataAccess.ExecuteNonQuery("up_Recycle_Insert", "[采购模块]添加新旧件信息", objParameter);
             return intReturn;
@@ -79,7 +79,7 @@ namespace Zenberex.VCS_SAAS.BLL.Purchase
         /// <returns>执行结果</returns>
         public int EditRecycleInfo(PUR_RECYCLEEntity objRecycle)
         {
-            object[] objParameter = new object[41];
+            object[] objParameter = new object[42];
             objParameter[1] = objRecycle.RENTID;
             objParameter[2] = objRecycle.CHAINID;
             objParameter[3] = objRecycle.DOCNO;
@@ -112,19 +112,19 @@ namespace Zenberex.VCS_SAAS.BLL.Purchase
             objParameter[30] = objRecycle.CREATEDATE;
             objParameter[31] = objRecycle.CREATERNAME;
             objParameter[32] = objRecycle.EDITER;
-            objParameter[32] = objRecycle.EDITDATE;
-            objParameter[33] = objRecycle.EDITNAME;
-            objParameter[34] = objRecycle.SINGLEWEIGHT;
-            objParameter[35] = objRecycle.TOTALWEIGHT;
+            objParameter[33] = objRecycle.EDITDATE;
+            objParameter[34] = objRecycle.EDITNAME;
+            objParameter[35] = objRecycle.SINGLEWEIGHT;
+            objParameter[36] = objRecycle.TOTALWEIGHT;
 
             /*反审核：*/
-            objParameter[36] = objRecycle.UNAUDITNAME;
-            objParameter[37] = objRecycle.UNAUDITER;
-            objParameter[38] = objRecycle.UNAUDITDATE;
+            objParameter[37] = objRecycle.UNAUDITNAME;
+            objParameter[38] = objRecycle.UNAUDITER;
+            objParameter[39] = objRecycle.UNAUDITDATE;
             
-            objParameter[39] = objRecycle.TYPEID;
+            objParameter[40] = objRecycle.TYPEID;
 
-            objParameter[40] = objRecycle.ID;
+            objParameter[41] = objRecycle.ID;
 
             var intReturn = _oracleDataAccess.ExecuteNonQuery("up_Recycle_Edit", "[采购模块]修改旧件ID为'" + objRecycle.ID.ToString(CultureInfo.InvariantCulture) + "'的信息", objParameter);
             return intReturn;

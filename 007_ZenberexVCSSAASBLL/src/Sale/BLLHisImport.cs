@@ -159,6 +159,7 @@ namespace Zenberex.VCS_SAAS.BLL.Sale
                         if (dtExeclInFo.Rows[i]["单据日期"].ToString().Trim() == "")
                         {
                             AddRemarks("单号：" + dtExeclInFo.Rows[i]["单号"].ToString().Trim() + "零件编码：" + dtExeclInFo.Rows[i]["零件编码"].ToString().Trim() + "由于单据日期为空无法导入。");
+                            continue;
                         }
                         string strStartSendTime;
                         try
@@ -232,6 +233,7 @@ namespace Zenberex.VCS_SAAS.BLL.Sale
                         if (dtExeclInFo.Rows[i]["数量"].ToString().Trim() == "0" || dtExeclInFo.Rows[i]["数量"].ToString().Trim() == "NULL")
                         {
                             AddRemarks("单号：" + dtExeclInFo.Rows[i]["单号"].ToString().Trim() + "零件编码：" + dtExeclInFo.Rows[i]["零件编码"].ToString().Trim() + "由于数量为空无法导入。");
+                            continue;
                         }
                         
                         info[17] = _c.ToDecimal(dtExeclInFo.Rows[i]["数量"].ToString().Trim());

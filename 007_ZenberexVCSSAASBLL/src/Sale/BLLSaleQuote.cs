@@ -1059,11 +1059,11 @@ namespace Zenberex.VCS_SAAS.BLL.Sale
                     {
                         DataTable odt = ds.Tables[0];
                         int qty = 0;
-                        int virtualstock = 0;
                         int productId = 0;
-                        string proName = "";
                         foreach (DataRow dr in odt.Rows )
                         {
+                            int virtualstock = 0;
+                            string proName = "";
                             int.TryParse( Utils.ToStr(dr["QTY"]),out qty );
                             int.TryParse(Utils.ToStr(dr["PRODID"]), out productId);
                             sql = "select b.*,nvl(b.virtualstock,0) as stock,p.name from bas_balance b inner join bas_product p on b.productid=p.id where b.productid=:productid and b.rentid=:rentid and b.chainid=:chainid order by b.productid desc";

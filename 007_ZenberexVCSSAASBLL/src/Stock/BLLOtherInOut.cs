@@ -499,7 +499,7 @@ namespace Zenberex.VCS_SAAS.BLL.Stock
                 {
                     if (!strstkid.Split(',').Where(p => p == stkid).Any())
                     {
-                        strstkid = strbalanceStkid._v().IsNotEmpty() ? strbalanceStkid + "," + stkid : stkid;
+                        strstkid = strstkid._v().IsNotEmpty() ? strstkid + "," + stkid : stkid;
                     }
                     result = InsertStkid(barcode, whid, strstkid, rentid, chainid) != 1 ? "货架新增失败!" : "1:" + strstkid;
                 }

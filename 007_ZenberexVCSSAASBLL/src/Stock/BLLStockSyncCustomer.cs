@@ -38,13 +38,13 @@ namespace Zenberex.VCS_SAAS.BLL.Stock
                         break;
                     case "pageindex":
                         pageIndex = XFrame.Util._c.ToInt(express[key]);
-                        break;
+                        continue;
                     case "pagesize":
                         pageSize = XFrame.Util._c.ToInt(express[key]);
-                        break;
+                        continue;
                     case "where":
                         pageOrder = XFrame.Util._c.IfNull(express[key]);
-                        break;
+                        continue;
                     default:
                         // and this_.XX like '%XX%'
                         sbwhere.AppendFormat(" {0} {1} like '%{2}%'", whereFixed, key, XFrame.Util._c.ConvertQuotation(XFrame.Util._c.IfNull(express[key])));
