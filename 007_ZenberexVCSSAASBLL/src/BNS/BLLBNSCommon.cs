@@ -204,6 +204,9 @@ namespace Zenberex.VCS_SAAS.BLL.BNS
             HttpContext.Current.Response.Cookies["LoginInfo_usercode"].Expires = DateTime.Now.AddDays(-1);
             HttpContext.Current.Response.Cookies["LoginInfo_userFbouns"].Expires = DateTime.Now.AddDays(-1);
             HttpContext.Current.Response.Cookies["LoginInfo_userState"].Expires = DateTime.Now.AddDays(-1);
+            HttpContext.Current.Response.Cookies["LoginInfo_userid"].Expires = DateTime.Now.AddDays(-1);
+            HttpContext.Current.Response.Cookies["LoginInfo_userrendid"].Expires = DateTime.Now.AddDays(-1);
+            HttpContext.Current.Response.Cookies["LoginInfo_userchainid"].Expires = DateTime.Now.AddDays(-1);
         }   
     }
     

@@ -299,11 +299,11 @@ namespace Zenberex.VCS_SAAS.BLL.Common
             if (System.Web.HttpContext.Current.Session["ChildMenu"] == null)
             {
                 dtChild = GetMenuInFo("1", (int)MenuType.GetStrChildInFo, "", "", Util._c.ToInt(LoginHelper.SystemTypeID));
+                System.Web.HttpContext.Current.Session["ChildMenu"] = dtChild;
             }
             else
             {
                 dtChild = (DataTable)System.Web.HttpContext.Current.Session["ChildMenu"];
-                System.Web.HttpContext.Current.Session["ChildMenu"] = dtChild;
             }
 
             if (dt.Rows.Count > 0)

@@ -32,11 +32,11 @@ namespace Zenberex.VCS_SAAS.BLL.Common
             if (HttpContext.Current.Session["ChildMenu"] == null)
             {
                 dtwLevel = BllMenu.GetMenuInFo("1", 6, "", "", _c.ToInt(LoginHelper.SystemTypeID));
+                HttpContext.Current.Session["ChildMenu"] = dtwLevel;
             }
             else
             {
                 dtwLevel = (DataTable)HttpContext.Current.Session["ChildMenu"];
-                HttpContext.Current.Session["ChildMenu"] = dtwLevel;
             }
 
             DataRow[] drSubCollection;
@@ -95,11 +95,11 @@ namespace Zenberex.VCS_SAAS.BLL.Common
             if (HttpContext.Current.Session["ChildMenu"] == null)
             {
                 dtwLevel = BllMenu.GetMenuInFo("1", 6, "", "", _c.ToInt(LoginHelper.SystemTypeID));
+                HttpContext.Current.Session["ChildMenu"] = dtwLevel;
             }
             else
             {
                 dtwLevel = (DataTable)HttpContext.Current.Session["ChildMenu"];
-                HttpContext.Current.Session["ChildMenu"] = dtwLevel;
             }
 
             DataRow[] drSubCollection;

@@ -422,7 +422,7 @@ namespace Zenberex.VCS_SAAS.BLL.Rdlc
                         //加载头
                         if (!string.IsNullOrEmpty(sText))
                         {
-                            if (iDateRow == 0)
+                            if (!dt.Columns.Contains(colheaders[i]))
                             {
                                 string colheader = colheaders[i];
                                 if (string.IsNullOrEmpty(colheader))
@@ -438,7 +438,7 @@ namespace Zenberex.VCS_SAAS.BLL.Rdlc
                                 colname.DataType = typeof(string);
 
                             }
-                            dr[iCellIndex] = sText;
+                            dr[colheaders[i]] = sText;
                             iCellIndex++;
                         }
 
