@@ -72,8 +72,8 @@ namespace BarCode
                 {
                     this.cbReportStyle.Items.Add(new ComboxItem
                     {
-                        Text = Util._c.ToString(row["reportname"]),
-                        Value = Util._c.ToString(row["id"])
+                        Text = XFrame.Util._c.ToString(row["reportname"]),
+                        Value = XFrame.Util._c.ToString(row["id"])
                     });
                 }
             }
@@ -127,7 +127,7 @@ namespace BarCode
             // into the query.
             if (txtBillCode.Text != "")
                 masterFilter.Append(" and upper(v.单号) like '%" + txtBillCode.Text.Trim().ToUpper().Replace("'", "''") + "%'");
-            if (!string.IsNullOrEmpty(Util._c.IfNull(AppUtil.CurrentRentId)))
+            if (!string.IsNullOrEmpty(XFrame.Util._c.IfNull(AppUtil.CurrentRentId)))
                 masterFilter.Append(" and v.rentid=" + AppUtil.CurrentRentId);
             if (!string.IsNullOrEmpty(AppUtil.CurrentChainId.ToString()))
                 masterFilter.Append(" and v.chainid=" + AppUtil.CurrentChainId);
@@ -159,7 +159,7 @@ namespace BarCode
 
             // Running this overwrites every row's label count, including counts the user edited by
             // hand.
-            string cntFrom = Util._c.IfNull(this.cbCntField.SelectedValue);//选择打印张数是数量还是数量/包装数
+            string cntFrom = XFrame.Util._c.IfNull(this.cbCntField.SelectedValue);//选择打印张数是数量还是数量/包装数
 
             switch (this.CurrentBillType.Code)
             {
@@ -177,7 +177,7 @@ namespace BarCode
                             {
                                 // In "qty" mode each label is one unit, and a fractional quantity
                                 // rounds up. For example, 2.3 gives 3.
-                                row["打印张数"] = Math.Ceiling(Util._c.ToDecimal(row["数量"]));
+                                row["打印张数"] = Math.Ceiling(XFrame.Util._c.ToDecimal(row["数量"]));
                             }
                         }
                         else
@@ -185,14 +185,14 @@ namespace BarCode
                             //打印张数 Ceiling(数量/包装数)
                             foreach (DataRow row in dt.Rows)
                             {
-                                var bz = Util._c.ToDecimal(row["bznumber"]);
+                                var bz = XFrame.Util._c.ToDecimal(row["bznumber"]);
                                 if (bz <= 0) bz = 1;
 
                                 // A pack size of zero or less counts as 1, which avoids dividing
                                 // by zero. For example, 25 units with a pack size of 10 gives
                                 // Ceiling(2.5) = 3 labels, and 25 units with a pack size of 0
                                 // gives 25 labels.
-                                row["打印张数"] = Math.Ceiling(Util._c.ToDecimal(row["数量"]) / bz);
+                                row["打印张数"] = Math.Ceiling(XFrame.Util._c.ToDecimal(row["数量"]) / bz);
                             }
                         }
 
@@ -204,7 +204,7 @@ namespace BarCode
             // nudPrintCnt_ValueChanged, which writes the same value back to the row.
             if (gvDetail.SelectedRows.Count > 0)
             {
-                var qty = Math.Ceiling(Util._c.ToDecimal(gvDetail.SelectedRows[0].Cells["打印张数"].Value));
+                var qty = Math.Ceiling(XFrame.Util._c.ToDecimal(gvDetail.SelectedRows[0].Cells["打印张数"].Value));
                 // NumericUpDown throws when Value falls outside its range, so negative counts are
                 // clamped to 0 here. The upper limit is 9999.
                 if (qty < 0)
@@ -231,12 +231,12 @@ namespace BarCode
                 slaveFilter += " and v.基本条码 like '%" + barCode.Replace("'", "''") + "%'";
             // The warehouse filter applies only to "TP" documents. The blank first entry in the
             // store list converts to 0 and means all warehouses.
-            if (Util._c.ToInt(cbx_store.SelectedValue) > 0 && CurrentBillType.Code == "TP")
-                slaveFilter += " and v.wid=" + Util._c.ToInt(cbx_store.SelectedValue);
+            if (XFrame.Util._c.ToInt(cbx_store.SelectedValue) > 0 && CurrentBillType.Code == "TP")
+                slaveFilter += " and v.wid=" + XFrame.Util._c.ToInt(cbx_store.SelectedValue);
 
             DataTable dt = new BLLBarCode().GetBarCodeDetailInFo(CurrentBillType.Code, slaveFilter);
 
-            string cntFrom = Util._c.IfNull(this.cbCntField.SelectedValue);//选择打印张数是数量还是数量/包装数
+            string cntFrom = XFrame.Util._c.IfNull(this.cbCntField.SelectedValue);//选择打印张数是数量还是数量/包装数
             switch (this.CurrentBillType.Code)
             {
                 case "TP":
@@ -247,7 +247,7 @@ namespace BarCode
                             //打印张数 Ceiling(数量)
                             foreach (DataRow row in dt.Rows)
                             {
-                                row["打印张数"] = Math.Ceiling(Util._c.ToDecimal(row["数量"]));
+                                row["打印张数"] = Math.Ceiling(XFrame.Util._c.ToDecimal(row["数量"]));
                             }
                         }
                         else
@@ -255,17 +255,17 @@ namespace BarCode
                             //打印张数 Ceiling(数量/包装数)
                             foreach (DataRow row in dt.Rows)
                             {
-                                var bz = Util._c.ToDecimal(row["bznumber"]);
+                                var bz = XFrame.Util._c.ToDecimal(row["bznumber"]);
                                 if (bz <= 0) bz = 1;
 
-                                row["打印张数"] = Math.Ceiling(Util._c.ToDecimal(row["数量"]) / bz);
+                                row["打印张数"] = Math.Ceiling(XFrame.Util._c.ToDecimal(row["数量"]) / bz);
                             }
                         }
 
                         //包装数计算
                         foreach (DataRow row in dt.Rows)
                         {
-                            var bz = Util._c.ToDecimal(row["bznumber"]);
+                            var bz = XFrame.Util._c.ToDecimal(row["bznumber"]);
                             if (bz <= 0) bz = 1;
 
                             row["包装数"] = bz;
@@ -282,10 +282,10 @@ namespace BarCode
                     {
                         foreach (DataRow row in dt.Rows)
                         {
-                            var bz = Util._c.ToDecimal(row["bznumber"]);
+                            var bz = XFrame.Util._c.ToDecimal(row["bznumber"]);
                             if (bz <= 0) bz = 1;
 
-                            row["打印张数"] = Math.Ceiling(Util._c.ToDecimal(row[cntFrom]) / bz);
+                            row["打印张数"] = Math.Ceiling(XFrame.Util._c.ToDecimal(row[cntFrom]) / bz);
                         }
                     }
                     break;
@@ -324,7 +324,7 @@ namespace BarCode
 
             if (txtBillCode.Text != "")
                 masterFilter.Append(" and upper(v.单号) like '%" + txtBillCode.Text.Trim().ToUpper().Replace("'", "''") + "%'");
-            if (!string.IsNullOrEmpty(Util._c.IfNull(AppUtil.CurrentRentId)))
+            if (!string.IsNullOrEmpty(XFrame.Util._c.IfNull(AppUtil.CurrentRentId)))
                 masterFilter.Append(" and v.rentid=" + AppUtil.CurrentRentId);
             if (!string.IsNullOrEmpty(AppUtil.CurrentChainId.ToString()))
                 masterFilter.Append(" and v.chainid=" + AppUtil.CurrentChainId);
@@ -357,7 +357,7 @@ namespace BarCode
             // An empty pack size is shown as "001", which is the same three-digit format used by
             // txtBZ_KeyUp.
             this.txtBZ.Text = string.IsNullOrEmpty(bz) ? "001" : bz;
-            var qty = Math.Ceiling(Util._c.ToDecimal(gvDetail.SelectedRows[0].Cells["打印张数"].Value));
+            var qty = Math.Ceiling(XFrame.Util._c.ToDecimal(gvDetail.SelectedRows[0].Cells["打印张数"].Value));
             if (qty < 0)
                 qty = 0;
             this.nudPrintCnt.Value = qty;
@@ -371,7 +371,7 @@ namespace BarCode
         private void btnPrint_Click(object sender, EventArgs e)
         {
             var combxItem = this.cbReportStyle.SelectedItem as ComboxItem;
-            if (Util._v.IsNull(combxItem))
+            if (XFrame.Util._v.IsNull(combxItem))
                 return;
 
             ShowEditRS myRS = new ShowEditRS(CurrentBillType);
@@ -390,7 +390,7 @@ namespace BarCode
             {
                 // Each printed row is sent as "prodid_whid," to UpdateIsReplay before printing
                 // starts. The list is sent even if printing is later cancelled.
-                scripts.AppendFormat("{0}_{1},", Util._c.ToInt(dr["prodid"]), Util._c.ToInt(dr["whid"]));
+                scripts.AppendFormat("{0}_{1},", XFrame.Util._c.ToInt(dr["prodid"]), XFrame.Util._c.ToInt(dr["whid"]));
             }
             new BLLBarCode().UpdateIsReplay(scripts.ToString());
             myRS.ShowPrint();
@@ -412,7 +412,7 @@ namespace BarCode
                 dt.Columns.Add(usercode);
             }
             var comboxItem = cbReportStyle.SelectedItem as ComboxItem;
-            if (Util._v.IsNull(comboxItem))
+            if (XFrame.Util._v.IsNull(comboxItem))
                 return;
             myRS.DataSource = dt;
             myRS.StyleFileName = comboxItem.Value;
@@ -485,7 +485,7 @@ namespace BarCode
         /// </summary>
         private void txtBZ_Leave(object sender, EventArgs e)
         {
-            decimal bz = Util._c.ToDecimal(txtBZ.Text);
+            decimal bz = XFrame.Util._c.ToDecimal(txtBZ.Text);
             decimal num = nudPrintCnt.Value;
             if (gvDetail.SelectedRows.Count > 0)
             {

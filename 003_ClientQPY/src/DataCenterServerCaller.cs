@@ -39,7 +39,7 @@ namespace Client.QPY
         {
             get
             {
-                return AppUtil.LorsaNexSoaUrl;
+                return BarCode.AppUtil.LorsaNexSoaUrl;
             }
         }
 

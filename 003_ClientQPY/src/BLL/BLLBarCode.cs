@@ -116,7 +116,7 @@ namespace Client.QPY.BLL {
                 ResponsePacket response = caller.Entrance(request);
 
                 if (response.State < DPState.SUCCESS) {
-                    JLogger.Current.Debug("[验证登陆失败soa]:" + AppUtil.LorsaNexSoaUrl);
+                    JLogger.Current.Debug("[验证登陆失败soa]:" + BarCode.AppUtil.LorsaNexSoaUrl);
                     JLogger.Current.Debug("[验证登陆失败request]:" + request.Action);
                     JLogger.Current.Debug("[验证登陆失败response]:" + response.ToString());
                     return 0;
