@@ -24,12 +24,6 @@ namespace Bll.Tests
     /// <summary>W14: CRM, KPI, members, points portal, e-commerce, OA, notices, online sale, system pages, WeChat binding.</summary>
     public class CrmJobsTests : BllTestBase
     {
-        // a procedure whose first argument is OUT (outName) or the REF CURSOR (outName null), then IN arguments a1..a(count-1)
-        private static void Declare(string name, string outName, int count)
-        {
-            StandInDb.DeclareProcedure(name, Enumerable.Range(0, count)
-                .Select(i => i == 0 ? (outName ?? "cur", outName == null ? ArgDirection.RefCursor : ArgDirection.Out) : ("a" + i, ArgDirection.In)).ToArray());
-        }
 
         // a procedure taking IN arguments a0..a(count-1) and then its OUT argument
         private static void DeclareOutLast(string name, string outName, int count)
@@ -37,13 +31,6 @@ namespace Bll.Tests
             StandInDb.DeclareProcedure(name, Enumerable.Range(0, count).Select(i => ("a" + i, ArgDirection.In)).Concat(new[] { (outName, ArgDirection.Out) }).ToArray());
         }
 
-        private static DataTable Table(string columns, params object[][] rows)
-        {
-            var dt = new DataTable();
-            foreach (string c in columns.Split(',')) dt.Columns.Add(c);
-            foreach (object[] r in rows) dt.Rows.Add(r);
-            return dt;
-        }
 
         private static object[] Values(string procedure)
         {

@@ -14,7 +14,7 @@ namespace Bll.Tests
         [Fact]
         public void CustomerIsAddedWithTheEntityMappedOntoTheProcedure()
         {
-            Declare("up_Customer_Insert", "rmessage", ArgDirection.Out, 75);
+            Declare("up_Customer_Insert", "rmessage", ArgDirection.Out, 74);
             var customer = new BAS_CUSTOMEREntity { RENTID = 2, CHAINID = 3, CODE = "C001", NAME = "张三汽修", FLAG = 1, TEL = "0531-1234", TAXTYPE = "13" };
 
             string message = new BLLCustomer().AddCustomerInFo(customer, "2", "3", "1", "30", "5000");
@@ -31,7 +31,7 @@ namespace Bll.Tests
         [Fact]
         public void CustomerEditSendsTheIdFirstAndTheLoggedInUser()
         {
-            Declare("up_Customer_Edit", "rMessage", ArgDirection.Out, 65);
+            Declare("up_Customer_Edit", "rMessage", ArgDirection.Out, 64);
             var customer = new BAS_CUSTOMEREntity { ID = "41", CODE = "C001", NAME = "张三汽修", FLAG = 2, PURGROUP = "采购一组" };
 
             new BLLCustomer().EditCustomerInFo(customer, "", "1", "0");
@@ -46,7 +46,7 @@ namespace Bll.Tests
         [Fact]
         public void NewCustomerNameIsFreeUnlessAnotherCodeHoldsIt()
         {
-            Declare("up_Customer_ValidateName", "rs", ArgDirection.RefCursor, 6);
+            Declare("up_Customer_ValidateName", "rs", ArgDirection.RefCursor, 5);
             var bll = new BLLCustomer();
             int flag = -1;
             Assert.True(bll.ValidateCustomerName("C001", "张三汽修", ref flag));
@@ -63,7 +63,7 @@ namespace Bll.Tests
         [Fact]
         public void NameCheckOfAnExistingCustomerTellsWhoHoldsTheName()
         {
-            Declare("up_Customer_ValidateName", "rs", ArgDirection.RefCursor, 6);
+            Declare("up_Customer_ValidateName", "rs", ArgDirection.RefCursor, 5);
             var bll = new BLLCustomer();
             int flag = -1;
             Assert.False(bll.ValidateCustomerName("41", "C001", "张三汽修", "1", ref flag));
@@ -78,7 +78,7 @@ namespace Bll.Tests
         [Fact]
         public void CodeCheckAsksForANewCodeOrForTheCustomersOwn()
         {
-            Declare("up_Customer_GetInFo", "rs", ArgDirection.RefCursor, 7);
+            Declare("up_Customer_GetInFo", "rs", ArgDirection.RefCursor, 6);
             var bll = new BLLCustomer();
             Assert.False(bll.VaildateCustomerIsExit("", "C001", 1));
             StandInDb.PutRows("up_Customer_GetInFo", Table("id,code", new object[] { "41", "C001" }));
@@ -100,7 +100,7 @@ namespace Bll.Tests
         [Fact]
         public void VendorListIsBoundBehindABlankChoice()
         {
-            Declare("up_Customer_GetInFo", "rs", ArgDirection.RefCursor, 7);
+            Declare("up_Customer_GetInFo", "rs", ArgDirection.RefCursor, 6);
             StandInDb.PutRows("up_Customer_GetInFo", Table("id,name", new object[] { "7", "博世汽配" }));
             var list = new DropDownList();
 
@@ -122,18 +122,6 @@ namespace Bll.Tests
             Assert.Empty(StandInDb.Journal);
         }
 
-        // Declares a procedure as the code's object[] implies: slot 0 named first, then IN arguments p1..p(slots-1).
-        private static void Declare(string procedure, string first, ArgDirection direction, int slots)
-        {
-            StandInDb.DeclareProcedure(procedure, new[] { (first, direction) }.Concat(Enumerable.Range(1, slots - 1).Select(i => ("p" + i, ArgDirection.In))).ToArray());
-        }
 
-        private static DataTable Table(string columns, params object[][] rows)
-        {
-            var table = new DataTable();
-            foreach (string column in columns.Split(',')) table.Columns.Add(column);
-            foreach (object[] row in rows) table.Rows.Add(row);
-            return table;
-        }
     }
 }

@@ -20,7 +20,7 @@ namespace Bll.Tests
         [Fact]
         public void ProductWorkbookIsStagedAndImportedByTheProcedure()
         {
-            Declare("up_imp_product", "rMessage", ArgDirection.Out, 5);
+            Declare("up_imp_product", "rMessage", ArgDirection.Out, 4);
             var importer = new ProductImporter(Workbook(new[] { "编码", "名称", "零售价" }, new[] { new object[] { "P001", "刹车片", 120d } }), "imp_product", "配件资料导入");
 
             Assert.True(importer.Run());
@@ -33,7 +33,7 @@ namespace Bll.Tests
         [Fact]
         public void SheetTwoMapsExtraTitlesAndTheirTypesWhileBlankRowsAndUnknownTitlesAreLeftOut()
         {
-            Declare("up_imp_product", "rMessage", ArgDirection.Out, 5);
+            Declare("up_imp_product", "rMessage", ArgDirection.Out, 4);
             Stream file = Workbook(new[] { "编码", "名称", "颜色", "进货日期", "单价", "坏字段" },
                 new[]
                 {
@@ -58,7 +58,7 @@ namespace Bll.Tests
         [Fact]
         public void WorkbookWithoutDataRowsIsRecordedAsAFailedImport()
         {
-            Declare("up_imp_product", "rMessage", ArgDirection.Out, 5);
+            Declare("up_imp_product", "rMessage", ArgDirection.Out, 4);
             var importer = new ProductImporter(Workbook(new[] { "编码", "名称" }, new[] { new object[] { "", "" } }), "imp_product", "配件资料导入");
 
             importer.Run();
@@ -93,8 +93,8 @@ namespace Bll.Tests
         [Fact]
         public void RouteImportAddsUnknownCustomersThenTheirRouteLinesAndReportsRowsWithoutName()
         {
-            Declare("up_Customer_Insert", "rmessage", ArgDirection.Out, 75);
-            Declare("up_RouteDetail_Insert", "rMessage", ArgDirection.Out, 6);
+            Declare("up_Customer_Insert", "rmessage", ArgDirection.Out, 74);
+            Declare("up_RouteDetail_Insert", "rMessage", ArgDirection.Out, 5);
             DataTable rows = Table("客户编码,客户名称,装车顺序,送货地址,电话", new object[] { "C001", "城东汽修", "2", "城东路1号", "0531-1" }, new object[] { "C002", "", "3", "", "" });
             DataTable errors = null;
 
@@ -110,8 +110,8 @@ namespace Bll.Tests
         [Fact]
         public void RouteImportReportsACustomerTheDatabaseRefusesAndAddsNoRouteLine()
         {
-            Declare("up_Customer_Insert", "rmessage", ArgDirection.Out, 75);
-            Declare("up_RouteDetail_Insert", "rMessage", ArgDirection.Out, 6);
+            Declare("up_Customer_Insert", "rmessage", ArgDirection.Out, 74);
+            Declare("up_RouteDetail_Insert", "rMessage", ArgDirection.Out, 5);
             StandInDb.PutMessage("up_Customer_Insert", "0:编码重复");
             DataTable errors = null;
 
@@ -125,12 +125,12 @@ namespace Bll.Tests
         [Fact]
         public void CustomerImportAddsNewTransportModesAndReportsRowsWithoutCode()
         {
-            Declare("up_EXCELIMPORTMESSAGE_Update", "rMessage", ArgDirection.Out, 7);
-            Declare("up_Customer_GetInFo", "rs", ArgDirection.RefCursor, 7);
-            Declare("up_Customer_ValidateName", "rs", ArgDirection.RefCursor, 6);
-            Declare("up_Dictionary_GetInFo", "rs", ArgDirection.RefCursor, 8);
-            Declare("up_Dictionary_Insert", "rMessage", ArgDirection.Out, 18);
-            Declare("up_Customer_Insert", "rmessage", ArgDirection.Out, 75);
+            Declare("up_EXCELIMPORTMESSAGE_Update", "rMessage", ArgDirection.Out, 6);
+            Declare("up_Customer_GetInFo", "rs", ArgDirection.RefCursor, 6);
+            Declare("up_Customer_ValidateName", "rs", ArgDirection.RefCursor, 5);
+            Declare("up_Dictionary_GetInFo", "rs", ArgDirection.RefCursor, 7);
+            Declare("up_Dictionary_Insert", "rMessage", ArgDirection.Out, 17);
+            Declare("up_Customer_Insert", "rmessage", ArgDirection.Out, 74);
             StandInDb.PutMessage("up_Dictionary_Insert", "1:77");
             DataTable rows = Table("编码,名称,运输方式,账期", new object[] { "", "无编码客户", "", "" }, new object[] { "C001", "张三 汽修", "物流", "30" });
             DataTable errors = null;
@@ -148,8 +148,8 @@ namespace Bll.Tests
         [Fact]
         public void ProductRowWithoutWarehouseOrVendorIsLoggedAndNotAdded()
         {
-            Declare("up_EXCELIMPORTMESSAGE_Update", "rMessage", ArgDirection.Out, 7);
-            Declare("up_importlogs_Insert", "rMessage", ArgDirection.Out, 7);
+            Declare("up_EXCELIMPORTMESSAGE_Update", "rMessage", ArgDirection.Out, 6);
+            Declare("up_importlogs_Insert", "rMessage", ArgDirection.Out, 6);
             StandInDb.PutRows("xt_nametree", Table("ID,NAME", new object[] { "1", "刹车片" }));
             DataTable rows = Table("编码,名称,默认仓库,供应商", new object[] { "P001", "刹车片", "", "" });
             DataTable errors = null;
@@ -205,18 +205,6 @@ namespace Bll.Tests
             while (!StandInDb.Journal.Any(done) && DateTime.Now < deadline) Thread.Sleep(20);
         }
 
-        // Declares a procedure as the code's object[] implies: slot 0 named first, then IN arguments p1..p(slots-1).
-        private static void Declare(string procedure, string first, ArgDirection direction, int slots)
-        {
-            StandInDb.DeclareProcedure(procedure, new[] { (first, direction) }.Concat(Enumerable.Range(1, slots - 1).Select(i => ("p" + i, ArgDirection.In))).ToArray());
-        }
 
-        private static DataTable Table(string columns, params object[][] rows)
-        {
-            var table = new DataTable();
-            foreach (string column in columns.Split(',')) table.Columns.Add(column);
-            foreach (object[] row in rows) table.Rows.Add(row);
-            return table;
-        }
     }
 }

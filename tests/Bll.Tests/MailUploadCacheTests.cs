@@ -22,13 +22,6 @@ namespace Bll.Tests
             CacheHelper.CacheManage();
         }
 
-        private static DataTable Table(string columns, params object[][] rows)
-        {
-            var dt = new DataTable();
-            foreach (string c in columns.Split(',')) dt.Columns.Add(c);
-            foreach (object[] r in rows) dt.Rows.Add(r);
-            return dt;
-        }
 
         /// <summary>An SMTP server on 127.0.0.1 for one conversation: it answers enough of SMTP (with AUTH LOGIN) and keeps what the client said.</summary>
         private sealed class SmtpSink : IDisposable

@@ -14,7 +14,7 @@ namespace Bll.Tests
         [Fact]
         public void BrandIsAddedAndTheBrandsAreListedPageByPage()
         {
-            Declare("up_basbrand_insert", "rMessage", ArgDirection.Out, 5);
+            Declare("up_basbrand_insert", "rMessage", ArgDirection.Out, 4);
             StandInDb.PutRows("BAS_BRAND", Table("ID,NAME", new object[] { "1", "博世" }, new object[] { "2", "曼牌" }, new object[] { "3", "NGK" }));
             var bll = new BLLBrand();
 
@@ -32,8 +32,8 @@ namespace Bll.Tests
         [Fact]
         public void WarehouseChecksGiveTheNamesHolderAndWhetherAnUrgentStoreExists()
         {
-            Declare("up_store_Validate", "rs", ArgDirection.RefCursor, 4);
-            Declare("up_store_ValidateDistrict", "rs", ArgDirection.RefCursor, 4);
+            Declare("up_store_Validate", "rs", ArgDirection.RefCursor, 3);
+            Declare("up_store_ValidateDistrict", "rs", ArgDirection.RefCursor, 3);
             var bll = new BBLStore();
             Assert.Equal(-1, bll.ValidateName("总仓"));
 
@@ -47,7 +47,7 @@ namespace Bll.Tests
         [Fact]
         public void FlowLevelBoundsLeftBlankGoAsNull()
         {
-            Declare("up_FlowLevel_Insert", "rMessage", ArgDirection.Out, 11);
+            Declare("up_FlowLevel_Insert", "rMessage", ArgDirection.Out, 10);
 
             new BLLFlowLevel().AddFlowLevel(new BAS_FLOWLEVELEntity { FLOWLEVEL = "A", NOTES = "快动" }, "10", "", "3", "", "1.5", "");
 
@@ -58,25 +58,13 @@ namespace Bll.Tests
         [Fact]
         public void AreaEditSendsTheAreasCodeNameAndRemark()
         {
-            Declare("up_Area_Edit", "rMessage", ArgDirection.Out, 4);
+            Declare("up_Area_Edit", "rMessage", ArgDirection.Out, 3);
 
             new BLLArea().EditArea(new BAS_AREAEntity { aREACODE = "HD", aREANAME = "华东区", rEMARK = "改名" });
 
             Assert.Equal(new object[] { "HD", "华东区", "改名" }, Call("up_Area_Edit").Values.Select(v => v.Value).ToArray());
         }
 
-        // Declares a procedure as the code's object[] implies: slot 0 named first, then IN arguments p1..p(slots-1).
-        private static void Declare(string procedure, string first, ArgDirection direction, int slots)
-        {
-            StandInDb.DeclareProcedure(procedure, new[] { (first, direction) }.Concat(Enumerable.Range(1, slots - 1).Select(i => ("p" + i, ArgDirection.In))).ToArray());
-        }
 
-        private static DataTable Table(string columns, params object[][] rows)
-        {
-            var table = new DataTable();
-            foreach (string column in columns.Split(',')) table.Columns.Add(column);
-            foreach (object[] row in rows) table.Rows.Add(row);
-            return table;
-        }
     }
 }

@@ -13,7 +13,7 @@ namespace Bll.Tests
         [Fact]
         public void CarModelTreeGroupsTheModelsUnderTheirKinds()
         {
-            Declare("up_CarModel_search", "rs", ArgDirection.RefCursor, 6);
+            Declare("up_CarModel_search", "rs", ArgDirection.RefCursor, 5);
             StandInDb.PutRows("up_CarModel_search", Table("id,parentid,name,kind",
                 new object[] { "10", "-1", "朗逸", "大众" },
                 new object[] { "11", "10", "朗逸1.6L", "大众" },
@@ -30,7 +30,7 @@ namespace Bll.Tests
         [Fact]
         public void NameTreeTakesChildrenBeforeTheirParentsAndLeavesOutOrphansAndRepeats()
         {
-            Declare("up_CarModel_search", "rs", ArgDirection.RefCursor, 6);
+            Declare("up_CarModel_search", "rs", ArgDirection.RefCursor, 5);
             StandInDb.PutRows("up_CarModel_search", Table("id,parentid,name,kind",
                 new object[] { "2", "1", "盘式刹车片", "" },
                 new object[] { "1", "-1", "刹车片", "" },
@@ -45,7 +45,7 @@ namespace Bll.Tests
         [Fact]
         public void ProductCodeCheckAsksForANewCodeOrForTheProductsOwn()
         {
-            Declare("up_Product_GetInFo", "rs", ArgDirection.RefCursor, 6);
+            Declare("up_Product_GetInFo", "rs", ArgDirection.RefCursor, 5);
             var bll = new BLLProduct();
             Assert.False(bll.ValidateProductCodeIsExit("P001", ""));
             StandInDb.PutRows("up_Product_GetInFo", Table("id,code", new object[] { "12", "P001" }));
@@ -59,7 +59,7 @@ namespace Bll.Tests
         [Fact]
         public void GroupProductIsAddedForTheChosenChainWithItsCodeWithoutDashes()
         {
-            Declare("up_ProductGroup_Insert", "rMessage", ArgDirection.Out, 33);
+            Declare("up_ProductGroup_Insert", "rMessage", ArgDirection.Out, 32);
             var product = new BAS_PRODUCTEntity { CODE = "GB-0012-A", NAME = "刹车片", SPEC = "前轮" };
 
             string message = new BLLProductGroup().AddGroupProduct(product, "7", "博世汽配", 4, "博世");
@@ -73,7 +73,7 @@ namespace Bll.Tests
         [Fact]
         public void GroupCodeCheckLooksAcrossAllChains()
         {
-            Declare("up_Product_GetInFo", "rs", ArgDirection.RefCursor, 6);
+            Declare("up_Product_GetInFo", "rs", ArgDirection.RefCursor, 5);
             StandInDb.PutRows("up_Product_GetInFo", Table("id,code", new object[] { "12", "GB-0012-A" }));
 
             Assert.True(new BLLProductGroup().ValidateProductCodeIsExit("GB-0012-A", ""));
@@ -84,8 +84,8 @@ namespace Bll.Tests
         [Fact]
         public void PackageIsAddedOnceItsCodeIsFree()
         {
-            Declare("up_ProductPackage_GetInFo", "rs", ArgDirection.RefCursor, 6);
-            Declare("up_ProductPackage_Insert", "rMessage", ArgDirection.Out, 10);
+            Declare("up_ProductPackage_GetInFo", "rs", ArgDirection.RefCursor, 5);
+            Declare("up_ProductPackage_Insert", "rMessage", ArgDirection.Out, 9);
             var bll = new BLLProductPackage();
             var package = new BAS_STRUCTUREEntity { CODE = "TC01", NAME = "保养套餐", STATE = "1", PRODID = "12", CREATER = "5", CREATERNAME = "张三" };
 
@@ -98,18 +98,6 @@ namespace Bll.Tests
                 Call("up_ProductPackage_Insert").Values.Select(v => v.Value is System.DBNull ? null : v.Value).ToArray());
         }
 
-        // Declares a procedure as the code's object[] implies: slot 0 named first, then IN arguments p1..p(slots-1).
-        private static void Declare(string procedure, string first, ArgDirection direction, int slots)
-        {
-            StandInDb.DeclareProcedure(procedure, new[] { (first, direction) }.Concat(Enumerable.Range(1, slots - 1).Select(i => ("p" + i, ArgDirection.In))).ToArray());
-        }
 
-        private static DataTable Table(string columns, params object[][] rows)
-        {
-            var table = new DataTable();
-            foreach (string column in columns.Split(',')) table.Columns.Add(column);
-            foreach (object[] row in rows) table.Rows.Add(row);
-            return table;
-        }
     }
 }

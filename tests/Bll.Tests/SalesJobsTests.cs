@@ -20,12 +20,6 @@ namespace Bll.Tests
             Zenberex.VCS_SAAS.Common.CacheHelper.CacheManage();
         }
 
-        /// <summary>Declares a procedure: its first argument as given, then n IN arguments p1..pn (pN is the code's slot N).</summary>
-        protected static void Declare(string name, string first, ArgDirection direction, int n)
-        {
-            StandInDb.DeclareProcedure(name, new[] { (first, direction) }.Concat(Enumerable.Range(1, n).Select(i => ("p" + i, ArgDirection.In))).ToArray());
-        }
-
         /// <summary>A table with the comma-separated columns, filled row by row from the values.</summary>
         protected static DataTable Table(string columns, params object[] values)
         {

@@ -18,20 +18,7 @@ namespace Bll.Tests
             CacheHelper.CacheManage();
         }
 
-        // a procedure whose first argument is OUT (outName) or the REF CURSOR (outName null), then IN arguments a1..a(count-1)
-        private static void Declare(string name, string outName, int count)
-        {
-            StandInDb.DeclareProcedure(name, Enumerable.Range(0, count)
-                .Select(i => i == 0 ? (outName ?? "cur", outName == null ? ArgDirection.RefCursor : ArgDirection.Out) : ("a" + i, ArgDirection.In)).ToArray());
-        }
 
-        private static DataTable Table(string columns, params object[][] rows)
-        {
-            var dt = new DataTable();
-            foreach (string c in columns.Split(',')) dt.Columns.Add(c);
-            foreach (object[] r in rows) dt.Rows.Add(r);
-            return dt;
-        }
 
         private static DataTable Company(string systemTypeId)
         {
