@@ -24,6 +24,8 @@ namespace BarCode
         #region 系统参数
         private static int _currentZenberexId = 0;
         private static string _currentMallDomain =  string.Empty;
+        // Mono 下 ConfigurationManager.AppSettings 只读且不重读保存后的文件：运行中的配置值读写这里
+        private static System.Collections.Specialized.NameValueCollection _appSettings = new System.Collections.Specialized.NameValueCollection(ConfigurationManager.AppSettings);
 
         /// <summary>
         /// App服务链接
@@ -52,7 +54,7 @@ namespace BarCode
                     try
                     {
                         string url =
-                            ConfigurationManager.AppSettings["BarCode.SOA.URL"];
+                            _appSettings["BarCode.SOA.URL"];
                         return url;
                     }
                     catch 
@@ -84,7 +86,7 @@ namespace BarCode
                  try
                     {
                         string token =
-                            ConfigurationManager.AppSettings["LoginToken"];
+                            _appSettings["LoginToken"];
                         return token;
                     }
                     catch
@@ -113,7 +115,7 @@ namespace BarCode
         {
             get
             {
-                return _c.ToInt(ConfigurationManager.AppSettings["Rent"]);
+                return _c.ToInt(_appSettings["Rent"]);
             }
             set
             {
@@ -128,7 +130,7 @@ namespace BarCode
         {
             get
             {
-                return _c.ToInt(ConfigurationManager.AppSettings["Chain"]);
+                return _c.ToInt(_appSettings["Chain"]);
             }
             set
             {
@@ -147,7 +149,7 @@ namespace BarCode
         {
             get
             {
-                return _c.IfNull(ConfigurationManager.AppSettings["Code"]);
+                return _c.IfNull(_appSettings["Code"]);
             }
             set
             {
@@ -257,7 +259,7 @@ namespace BarCode
         {
             try
             {
-                ConfigurationManager.AppSettings[key] = value;
+                _appSettings[key] = value;
                 Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
                 config.AppSettings.Settings[key].Value = value;
                 config.Save();
@@ -278,6 +280,8 @@ namespace BarCode
             {
                 return null; //预看而已
             }
+            // Mono 的 DataGridView 把写入当前行的值留在编辑中(Proposed)，Copy 只取 Current：先结束各行的编辑
+            foreach (DataRow row in source.Rows) row.EndEdit();
             source = source.Copy();
             //计算出打印列表
              bool plus_barcode =source.Columns.Contains("prodcode");

@@ -11,6 +11,15 @@ namespace BarCode
     /// </summary>
     public class BLLPrint : Client.QPY.BLL.BLLPrint
     {
+        /// <summary>
+        /// 002 的窗体以 002 的登录(AppUtil.Current*)为准；003 的打印调用读 Client.QPY.AppUtil，取同样的值
+        /// </summary>
+        public BLLPrint()
+        {
+            Client.QPY.AppUtil.RentId = AppUtil.CurrentRentId;
+            Client.QPY.AppUtil.ChainId = AppUtil.CurrentChainId;
+            Client.QPY.AppUtil.PrintSoaUrl = AppUtil.BarCodeSoaUrl;
+        }
     }
 
     /// <summary>
@@ -34,7 +43,11 @@ namespace BarCode
         /// </summary>
         protected override void OnLoad(EventArgs e)
         {
-            BeginInvoke(new MethodInvoker(() => base.OnLoad(e)));
+            BeginInvoke(new MethodInvoker(() =>
+            {
+                StartArgs.TokenLogin(CurrentFrmArgs);
+                base.OnLoad(e);
+            }));
         }
     }
 
@@ -50,6 +63,7 @@ namespace BarCode
         protected override void OnLoad(EventArgs e)
         {
             //1.校验Token信息(取得租户的打印服务地址)
+            StartArgs.TokenLogin(CurrentFrmArgs);
             if (new Client.QPY.BLL.BLLBarCode().CheckUserByToken(CurrentFrmArgs) == 0)
             {
                 MessageBox.Show("登录失败，请重试？");
@@ -70,7 +84,7 @@ namespace BarCode
         /// <summary>
         /// 6 个参数：token、单据类型、单据id、样式id(或 edit)、参数是否加密、连锁id；
         /// 多于 7 个(9 个，客户对账)：单据类型、单据id、样式id、模板类型、参数id、(不用)、连锁id、token、用户。
-        /// 参数中没有租户，取本程序配置的租户(Rent)；6 个参数时用户取配置的用户(Code)
+        /// 参数中没有租户，先取本程序配置的租户(Rent)，窗体载入时 token 登录后取 token 的(TokenLogin)；6 个参数时用户取配置的用户(Code)
         /// </summary>
         public static FrmArgs ToFrmArgs(string[] args)
         {
@@ -102,6 +116,15 @@ namespace BarCode
                 frmArgs.CurrentErpUserId = _c.ToInt(AppUtil.CurrentUserCode);
             }
             return frmArgs;
+        }
+
+        /// <summary>
+        /// 以 token 登录(同 002 的 PrintBill)：当前租户、用户、服务地址取 token 的，租户也交给 003 的窗体参数
+        /// </summary>
+        public static void TokenLogin(FrmArgs args)
+        {
+            if (new BLLBarCode().CheckUserByToken(args.CurrentToken, args.CurrentChainId.ToString()) != 0)
+                args.CurrentRentId = AppUtil.CurrentRentId;
         }
     }
 }

@@ -123,6 +123,10 @@ namespace BarCode
                 AppUtil.CurrentChainId = XFrame.Util._c.ToInt(dt.Rows[0]["chainid"]);
             }
             this.pnlMainTop.Controls.Add(ddlChain);
+            // Mono 在建立绑定(BindingContext)时选中第一项并触发 SelectedIndexChanged，改掉当前连锁：先建立绑定，再选回当前连锁
+            int chainId = AppUtil.CurrentChainId;
+            ddlChain.BindingContext = this.BindingContext;
+            XFrame.Win.Util.IOUtil.SetValue(this.ddlChain, chainId);
         }
 
         /// <summary>

@@ -11,6 +11,9 @@ namespace BarCode
             Application.EnableVisualStyles();
             // This must run before any window is created, so it stays ahead of every form below.
             Application.SetCompatibleTextRenderingDefault(false);
+            // Mono: with WindowsFormsSynchronizationContext installed on the window thread, a service call (WCF over
+            // HttpWebRequest) waiting there now and then deadlocks until its timeout; nothing here posts to that context.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             try
             {
                 // The mode is picked by argument count: 0, 2 or 4 open the print menu, 6 opens the

@@ -7,6 +7,8 @@ namespace Client.QPY
     /// </summary>
     public class AppUtil
     {
+        // Mono 下 ConfigurationManager.AppSettings 只读且不重读保存后的文件：运行中的配置值读写这里
+        private static System.Collections.Specialized.NameValueCollection _appSettings = new System.Collections.Specialized.NameValueCollection(ConfigurationManager.AppSettings);
         /// <summary>
         /// 业主id
         /// </summary>
@@ -27,7 +29,7 @@ namespace Client.QPY
                 try {
                     // The fallback address is returned only when reading the configuration throws.
                     // A key that is simply absent returns null.
-                    string str = ConfigurationManager.AppSettings["XunPei.SOA.URL"];
+                    string str = _appSettings["XunPei.SOA.URL"];
                     return str;
                 } catch {
                     return "https://dc.service.example/Hosting/SOADataGeter.svc";
@@ -57,7 +59,7 @@ namespace Client.QPY
         /// <param name="value"></param>
         public static bool SaveConfig(string key, string value) {
             try {
-                ConfigurationManager.AppSettings[key] = value;
+                _appSettings[key] = value;
 
                 // This writes to the executable's own .config file. The key must already exist
                 // there, because Settings[key] is null for a new key and the assignment then

@@ -33,7 +33,7 @@ CREATE TABLE client_log(id INTEGER PRIMARY KEY, logtime TEXT, log TEXT, actionna
 CREATE TABLE sysconfig(key TEXT, value TEXT);
 
 INSERT INTO rent VALUES (2, '汽配云演示商户'), (5, '城北汽配');
-INSERT INTO chain VALUES (3, 2, '演示总店', 1001, 'demo'), (4, 2, '演示分店', 1001, 'demo'), (6, 5, '城北汽配总店', 1005, 'chengbei');
+INSERT INTO chain VALUES (3, 2, '演示总店', 1001, 'demo'), (4, 2, '演示分店', 1002, 'demofd'), (6, 5, '城北汽配总店', 1005, 'chengbei');
 INSERT INTO users VALUES (1, 2, 3, 'admin', '管理员', '123456', 'T1'), (2, 2, 4, 'clerk', '店员', '888888', 'T2'),
   (3, 5, 6, 'zhang', '张三', '654321', 'T3');
 INSERT INTO user_chain VALUES ('admin', 3), ('admin', 4), ('clerk', 4), ('zhang', 6);
@@ -129,6 +129,10 @@ INSERT INTO print_style(rentid, chainid, flagid, reportname, printername, remark
     CAST('StiReport stand-in template' || char(13,10) || 'ReportGuid=rent2-pp-1' || char(13,10) || 'DataSource=Table' || char(13,10) AS BLOB)),
   (2, 3, 'SS', '销售单A4', '', '本店样式', 'rent2-ss-1', 'admin',
     CAST('StiReport stand-in template' || char(13,10) || 'ReportGuid=rent2-ss-1' || char(13,10) || 'DataSource=Table1,Table' || char(13,10) AS BLOB));
+-- the customer statement (05, the nine-argument start): its bills print as Datatable_Report (headers) and Datatable_Report1 (lines)
+INSERT INTO print_style(rentid, chainid, flagid, reportname, remarks, rguid, creator, reports) VALUES
+  (-1, 0, '05', '客户对账单', '系统单据样式', 'sys-bill-05', 'system',
+    CAST('StiReport stand-in template' || char(13,10) || 'ReportGuid=sys-bill-05' || char(13,10) || 'DataSource=Datatable_Report,Datatable_Report1' || char(13,10) AS BLOB));
 INSERT INTO style_default(rentid, flagid, styleid) SELECT -1, flagid, min(id) FROM print_style WHERE rentid = -1 GROUP BY flagid;
 INSERT INTO style_default(rentid, flagid, styleid) SELECT 2, flagid, id FROM print_style WHERE rentid = 2;
 

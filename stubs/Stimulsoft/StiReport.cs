@@ -149,9 +149,10 @@ namespace Stimulsoft.Report
             WriteRows("show");
         }
 
-        /// <summary>There is no designer here; nothing is shown.</summary>
+        /// <summary>There is no designer here: the rows it would open with go to the print-out file.</summary>
         public void Design()
         {
+            WriteRows("design");
         }
 
         public void Dispose()

@@ -1,11 +1,23 @@
 // Plain stand-in of the Stimulsoft engine for this project (no renderer here; it prints by writing
-// rows to a text file): the report viewer is an empty control that holds the report it is given.
+// rows to a text file): the report viewer holds the report it is given and draws no pages; of its
+// toolbar only the print button is here (the callers hide all the others).
 using System.Windows.Forms;
 
 namespace Stimulsoft.Report.Viewer
 {
     public class StiViewerControl : Control
     {
+        public StiViewerControl()
+        {
+            Button print = new Button { Name = "tbPrint", Text = "打印", Dock = DockStyle.Top };
+            print.Click += (s, e) =>
+            {
+                if (Report != null)
+                    Report.Print();
+            };
+            Controls.Add(print);
+        }
+
         public StiReport Report { get; set; }
 
         /// <summary>No pages are drawn here, so there is no page to move to.</summary>
