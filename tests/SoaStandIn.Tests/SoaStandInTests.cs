@@ -11,7 +11,7 @@ namespace SoaStandIn.Tests
 {
     public sealed class StandInFixture : IDisposable
     {
-        public const int Port = 18739;
+        public const int Port = 18738;
 
         public StandInFixture()
         {
