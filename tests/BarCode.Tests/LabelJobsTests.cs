@@ -9,19 +9,19 @@ using Xunit;
 namespace BarCode.Tests
 {
     /// <summary>
-    /// D3: a bill's label form, opened as the token start opens it (bill id, type, online styles), against the SOA
-    /// stand-in; the labels show in the Stimulsoft stand-in's print output, the print marks in the stand-in's data.
+    /// A label form test: logged in with the token as the token start `T1 <billid> <type> 3` does first (chain 3 of
+    /// rent 2: company 1001, shop domain "demo"), the print output in a temporary file; afterwards the windows are
+    /// closed and the saved settings restored.
     /// </summary>
-    public class LabelJobsTests : IClassFixture<SoaStandInFixture>, IDisposable
+    public abstract class LabelTestBase : IClassFixture<SoaStandInFixture>, IDisposable
     {
-        private readonly SoaStandInFixture fixture;
-        private readonly string printOut = Path.GetTempFileName();
+        protected readonly SoaStandInFixture fixture;
+        protected readonly string printOut = Path.GetTempFileName();
 
-        public LabelJobsTests(SoaStandInFixture fixture)
+        protected LabelTestBase(SoaStandInFixture fixture)
         {
             this.fixture = fixture;
             Environment.SetEnvironmentVariable("STI_PRINT_OUT", printOut);
-            // what the token start `T1 <billid> <type> 3` does first
             Assert.Equal(1, new BLLBarCode().CheckUserByToken("T1", "3"));
         }
 
@@ -32,6 +32,17 @@ namespace BarCode.Tests
             fixture.RestoreSettings();
             Environment.SetEnvironmentVariable("STI_PRINT_OUT", null);
             File.Delete(printOut);
+        }
+    }
+
+    /// <summary>
+    /// D3: a bill's label form, opened as the token start opens it (bill id, type, online styles), against the SOA
+    /// stand-in; the labels show in the Stimulsoft stand-in's print output, the print marks in the stand-in's data.
+    /// </summary>
+    public class LabelJobsTests : LabelTestBase
+    {
+        public LabelJobsTests(SoaStandInFixture fixture) : base(fixture)
+        {
         }
 
         /// <summary>The rows the stand-in wrote under its headers of the given action ("print", "design").</summary>

@@ -12,26 +12,10 @@ namespace BarCode.Tests
     /// The rules the label jobs rest on: the label table (copies, QR codes), the count sources and the pack size of
     /// the label forms, and which form a bill type opens at a token start.
     /// </summary>
-    public class LabelRulesTests : IClassFixture<SoaStandInFixture>, IDisposable
+    public class LabelRulesTests : LabelTestBase
     {
-        private readonly SoaStandInFixture fixture;
-        private readonly string printOut = Path.GetTempFileName();
-
-        public LabelRulesTests(SoaStandInFixture fixture)
+        public LabelRulesTests(SoaStandInFixture fixture) : base(fixture)
         {
-            this.fixture = fixture;
-            Environment.SetEnvironmentVariable("STI_PRINT_OUT", printOut);
-            // chain 3 of rent 2: company 1001, shop domain "demo"
-            Assert.Equal(1, new BLLBarCode().CheckUserByToken("T1", "3"));
-        }
-
-        public void Dispose()
-        {
-            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-                form.Close();
-            fixture.RestoreSettings();
-            Environment.SetEnvironmentVariable("STI_PRINT_OUT", null);
-            File.Delete(printOut);
         }
 
         private static object[] Counts(DataGridView lines)

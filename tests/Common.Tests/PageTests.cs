@@ -37,17 +37,9 @@ namespace Common.Tests
         [Fact]
         public void PageWithoutLoginWritesAlertAndEnds()
         {
-            // an application folder: web.config mapping the page, the assemblies in bin/
-            string dir = Path.Combine(Path.GetTempPath(), "common-tests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(dir, "bin"));
+            string dir = WebContext.CreateApplication("<add verb=\"*\" path=\"nologin.test\" type=\"Common.Tests.NoLoginPage, Common.Tests\" />");
             try
             {
-                foreach (string dll in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll"))
-                {
-                    File.Copy(dll, Path.Combine(dir, "bin", Path.GetFileName(dll)));
-                }
-                File.WriteAllText(Path.Combine(dir, "web.config"), "<?xml version=\"1.0\"?><configuration><system.web><httpHandlers>"
-                    + "<add verb=\"*\" path=\"nologin.test\" type=\"Common.Tests.NoLoginPage, Common.Tests\" /></httpHandlers></system.web></configuration>");
                 var host = (PageHost)ApplicationHost.CreateApplicationHost(typeof(PageHost), "/app", dir);
 
                 string body = host.Get("nologin.test");

@@ -44,16 +44,9 @@ namespace Common.Tests
         [Fact]
         public void PostedTextBoxesAreCleanedBeforeThePageLoads()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "common-tests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(dir, "bin"));
+            string dir = WebContext.CreateApplication("<add verb=\"*\" path=\"*.aspx\" type=\"Zenberex.VCS_SAAS.Common.PageHandlerFactorys, Zenberex.VCS_SAAS.Common\" />");
             try
             {
-                foreach (string dll in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll"))
-                {
-                    File.Copy(dll, Path.Combine(dir, "bin", Path.GetFileName(dll)));
-                }
-                File.WriteAllText(Path.Combine(dir, "web.config"), "<?xml version=\"1.0\"?><configuration><system.web><httpHandlers>"
-                    + "<add verb=\"*\" path=\"*.aspx\" type=\"Zenberex.VCS_SAAS.Common.PageHandlerFactorys, Zenberex.VCS_SAAS.Common\" /></httpHandlers></system.web></configuration>");
                 File.WriteAllText(Path.Combine(dir, "edit.aspx"), "<%@ Page Language=\"C#\" EnableEventValidation=\"false\" %><form runat=\"server\"><asp:TextBox ID=\"Name\" runat=\"server\" />"
                     + "<textarea id=\"Remark\" runat=\"server\" /></form><script runat=\"server\">protected void Page_Load(object s, EventArgs e) "
                     + "{ Response.Write(\"[\" + Name.Text + \"|\" + Remark.Value + \"]\"); }</script>");

@@ -63,6 +63,23 @@ namespace Common.Tests
     internal static class WebContext
     {
         /// <summary>
+        /// A temporary ASP.NET application folder: this test's assemblies in bin/ and a web.config with the given
+        /// httpHandlers entry. The caller deletes it.
+        /// </summary>
+        public static string CreateApplication(string handler)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "common-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dir, "bin"));
+            foreach (string dll in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll"))
+            {
+                File.Copy(dll, Path.Combine(dir, "bin", Path.GetFileName(dll)));
+            }
+            File.WriteAllText(Path.Combine(dir, "web.config"), "<?xml version=\"1.0\"?><configuration><system.web><httpHandlers>"
+                + handler + "</httpHandlers></system.web></configuration>");
+            return dir;
+        }
+
+        /// <summary>
         /// HttpContext.Current for a plain request, with a session holding the given values (none: no session).
         /// </summary>
         public static HttpContext Start(Dictionary<string, object> session)
