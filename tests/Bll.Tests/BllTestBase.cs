@@ -48,6 +48,15 @@ namespace Bll.Tests
             return table;
         }
 
+        /// <summary>A table whose columns take the types of the first row's values, and the given rows.</summary>
+        protected static DataTable TypedTable(string columns, params object[][] rows)
+        {
+            var table = new DataTable();
+            foreach (string column in columns.Split(',')) table.Columns.Add(column, rows[0][table.Columns.Count].GetType());
+            foreach (object[] row in rows) table.Rows.Add(row);
+            return table;
+        }
+
         /// <summary>The journal entry of the one call to a procedure.</summary>
         protected static JournalEntry Call(string procedure)
         {

@@ -16,9 +16,9 @@ namespace Bll.Tests
         [Fact]
         public void Finance_job_opens_a_period_and_lists_and_deletes_asset_cards()
         {
-            Declare("up_Period_Insert", ArgDirection.Out, 6);
-            Declare("UP_asset_DELETE", ArgDirection.Out, 3);
-            StandInDb.PutRows("v_getassetinfo", Table("ID,CODE,NAME", new object[] { 11, "ZC001", "叉车" }, new object[] { 12, "ZC002", "电脑" }));
+            Declare("up_Period_Insert", "rMessage", ArgDirection.Out, 6);
+            Declare("UP_asset_DELETE", "rMessage", ArgDirection.Out, 3);
+            StandInDb.PutRows("v_getassetinfo", TypedTable("ID,CODE,NAME", new object[] { 11, "ZC001", "叉车" }, new object[] { 12, "ZC002", "电脑" }));
 
             string added = new BLLPeriod().AddPeriod(new BAS_PeriodEntity { PERIOD = "202405", BEGIINDATE = "2024-05-01", ENDDATE = "2024-05-31", STATE = "0" });
             string pageCount = null;
@@ -76,9 +76,9 @@ namespace Bll.Tests
         [Fact]
         public void EditVoucher_rewrites_the_header_and_replaces_the_lines()
         {
-            Declare("up_CWVoucher_Edit", ArgDirection.Out, 10);
-            Declare("up_CWVoucherDetail_Delete", ArgDirection.Out, 4);
-            Declare("up_CWVoucherDetail_Insert", ArgDirection.Out, 22);
+            Declare("up_CWVoucher_Edit", "rMessage", ArgDirection.Out, 10);
+            Declare("up_CWVoucherDetail_Delete", "rMessage", ArgDirection.Out, 4);
+            Declare("up_CWVoucherDetail_Insert", "rMessage", ArgDirection.Out, 22);
             Voucher voucher = NewVoucher();
             voucher.ID = 41;
             voucher.Code = "8";
@@ -96,11 +96,11 @@ namespace Bll.Tests
         [Fact]
         public void FindVoucher_builds_the_voucher_from_its_rows_with_stored_amounts_divided_by_100()
         {
-            Declare("up_Voucher_GetInFo", ArgDirection.RefCursor, 4);
-            Declare("up_VoucherDetail_GetInFo", ArgDirection.RefCursor, 5);
-            StandInDb.PutRows("up_Voucher_GetInFo", Table("id,dates,remark,ACCESSORY,CODE,creatorname,auditorname,tellername,chargername,acountname,chainname",
+            Declare("up_Voucher_GetInFo", "rMessage", ArgDirection.RefCursor, 4);
+            Declare("up_VoucherDetail_GetInFo", "rMessage", ArgDirection.RefCursor, 5);
+            StandInDb.PutRows("up_Voucher_GetInFo", TypedTable("id,dates,remark,ACCESSORY,CODE,creatorname,auditorname,tellername,chargername,acountname,chainname",
                 new object[] { 41, new DateTime(2024, 5, 20), "销售收款", "2", "8", "张三", "李四", "", "", "", "总店" }));
-            StandInDb.PutRows("up_VoucherDetail_GetInFo", Table("SUMMARY,SUBJECTID,SUBJECTNAME,DEBITAMT,CREDITAMT,CUSTOMERID,USERID,DEPARTMENTID,PROJECTID,customername,username,departmentname,projectname",
+            StandInDb.PutRows("up_VoucherDetail_GetInFo", TypedTable("SUMMARY,SUBJECTID,SUBJECTNAME,DEBITAMT,CREDITAMT,CUSTOMERID,USERID,DEPARTMENTID,PROJECTID,customername,username,departmentname,projectname",
                 new object[] { "收款", 1002, "银行存款", 250m, 0m, 7, 0, 0, 0, "华通汽配", "", "", "" }));
 
             Voucher voucher = new BLLVoucher().FindVoucher(41);
@@ -115,7 +115,7 @@ namespace Bll.Tests
         [Fact]
         public void BatchVoucherinfo_audits_every_voucher_in_one_committed_transaction_or_none()
         {
-            Declare("up_cw_VoucherCheck", ArgDirection.Out, 4);
+            Declare("up_cw_VoucherCheck", "rMessage", ArgDirection.Out, 4);
             var bll = new BLLVouchertype();
 
             Assert.Equal("1:2", bll.BatchVoucherinfo(1, new List<int> { 41, 42 }));
@@ -129,7 +129,7 @@ namespace Bll.Tests
         [Fact]
         public void ChargeVoucherinfo_posts_every_voucher_in_its_period_in_one_committed_transaction_or_none()
         {
-            Declare("up_cw_VoucherAudit", ArgDirection.Out, 4);
+            Declare("up_cw_VoucherAudit", "rMessage", ArgDirection.Out, 4);
             var bll = new BLLVouchertype();
 
             Assert.Equal("1:2", bll.ChargeVoucherinfo(1, new List<VoucherId> { new VoucherId { Id = 41, Period = 202404 }, new VoucherId { Id = 42, Period = 202405 } }));
@@ -143,9 +143,9 @@ namespace Bll.Tests
         [Fact]
         public void SaveBusinessSubjects_saves_the_pairs_read_from_rows_in_order_in_one_transaction()
         {
-            Declare("up_BusinessSubject_GetAll", ArgDirection.RefCursor, 2);
-            Declare("up_BusinessSubject_Save", ArgDirection.Out, 7);
-            StandInDb.PutRows("up_BusinessSubject_GetAll", Table("CODE,SUBJECTID,DIRECTION", new object[] { "SALE", 6001, -1 }, new object[] { "CASH", 1001, 1 }));
+            Declare("up_BusinessSubject_GetAll", "rMessage", ArgDirection.RefCursor, 2);
+            Declare("up_BusinessSubject_Save", "rMessage", ArgDirection.Out, 7);
+            StandInDb.PutRows("up_BusinessSubject_GetAll", TypedTable("CODE,SUBJECTID,DIRECTION", new object[] { "SALE", 6001, -1 }, new object[] { "CASH", 1001, 1 }));
             var bll = new BLLSubject();
 
             List<BusinessSubject> pairs = bll.GetBusinessSubjects();
@@ -158,9 +158,9 @@ namespace Bll.Tests
         [Fact]
         public void SaveCarryOverSubjects_keeps_none_of_the_pairs_when_one_is_refused()
         {
-            Declare("up_CarryOverSubject_GetAll", ArgDirection.RefCursor, 2);
-            Declare("up_CarryOverSubject_Save", ArgDirection.Out, 8);
-            StandInDb.PutRows("up_CarryOverSubject_GetAll", Table("CODE,SUBJECTID,DIRECTION,PAYTYPE", new object[] { "PROFIT", 4103, -1, 2 }));
+            Declare("up_CarryOverSubject_GetAll", "rMessage", ArgDirection.RefCursor, 2);
+            Declare("up_CarryOverSubject_Save", "rMessage", ArgDirection.Out, 8);
+            StandInDb.PutRows("up_CarryOverSubject_GetAll", TypedTable("CODE,SUBJECTID,DIRECTION,PAYTYPE", new object[] { "PROFIT", 4103, -1, 2 }));
             StandInDb.PutMessage("up_CarryOverSubject_Save", "0:科目不存在");
             var bll = new BLLSubject();
 
@@ -180,28 +180,16 @@ namespace Bll.Tests
 
         private static void DeclareVoucherSave()
         {
-            Declare("up_CWVoucher_Insert", ArgDirection.Out, 9);
-            Declare("up_voucher_Insert", ArgDirection.Out, 18);
-            Declare("up_CWVoucherDetail_Insert", ArgDirection.Out, 22);
+            Declare("up_CWVoucher_Insert", "rMessage", ArgDirection.Out, 9);
+            Declare("up_voucher_Insert", "rMessage", ArgDirection.Out, 18);
+            Declare("up_CWVoucherDetail_Insert", "rMessage", ArgDirection.Out, 22);
         }
 
-        // A procedure whose first argument is an OUT rMessage or a REF CURSOR, followed by n inputs.
-        private static void Declare(string procedure, ArgDirection first, int inputs)
-        {
-            StandInDb.DeclareProcedure(procedure, new[] { ("rMessage", first) }.Concat(Enumerable.Range(1, inputs).Select(i => ("v" + i, ArgDirection.In))).ToArray());
-        }
 
         private static object[] Args(string procedure) => Call(procedure).Values.Select(v => v.Value).ToArray();
 
         private static object[][] AllArgs(string procedure) =>
             StandInDb.Journal.Where(e => e.CommandText == procedure).Select(e => e.Values.Select(v => v.Value).ToArray()).ToArray();
 
-        private static DataTable Table(string columns, params object[][] rows)
-        {
-            var table = new DataTable();
-            foreach (string column in columns.Split(',')) table.Columns.Add(column, rows[0][table.Columns.Count].GetType());
-            foreach (object[] row in rows) table.Rows.Add(row);
-            return table;
-        }
     }
 }

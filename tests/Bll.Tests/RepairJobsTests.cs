@@ -14,9 +14,9 @@ namespace Bll.Tests
         [Fact]
         public void Repair_job_opens_a_repair_order_lists_it_and_quotes_it()
         {
-            Declare("up_Repair_Insert", ArgDirection.Out, 25);
-            Declare("up_Repair_Quote", ArgDirection.Out, 2);
-            StandInDb.PutRows("v_getRepairinfo", Table("ID,DOCNO,CARTYPENAME", new object[] { 7, "WX2405001", "卡罗拉" }));
+            Declare("up_Repair_Insert", "rMessage", ArgDirection.Out, 25);
+            Declare("up_Repair_Quote", "rMessage", ArgDirection.Out, 2);
+            StandInDb.PutRows("v_getRepairinfo", TypedTable("ID,DOCNO,CARTYPENAME", new object[] { 7, "WX2405001", "卡罗拉" }));
             var repair = new BLLRepair();
 
             string added = repair.AddRepairInFo(new SER_REPAIREntity { DATES = "2024-05-20", ENTRYDATE = "2024-05-20 09:00", ENTRYMILE = "52000", CARTYPENAME = "卡罗拉", REMARK = "保养" });
@@ -40,7 +40,7 @@ namespace Bll.Tests
         {
             StandInDb.DeclareProcedure("up_Report_RepairHandRateDate", ("rs", ArgDirection.RefCursor), ("rs_count", ArgDirection.RefCursor),
                 ("vdates1", ArgDirection.In), ("vdates2", ArgDirection.In), ("vpageindex", ArgDirection.In), ("vpagesize", ArgDirection.In), ("vrentid", ArgDirection.In), ("vchainid", ArgDirection.In));
-            StandInDb.PutRows("up_Report_RepairHandRateDate", Table("DATES,CARCOUNT,HANDRATE", new object[] { "2024-05-20", 12, 0.75m }), Table("CNT", new object[] { 31 }));
+            StandInDb.PutRows("up_Report_RepairHandRateDate", TypedTable("DATES,CARCOUNT,HANDRATE", new object[] { "2024-05-20", 12, 0.75m }), TypedTable("CNT", new object[] { 31 }));
             string pageCount = null;
 
             DataTable rows = new BLLRepDayCarRate().GetDayCarRateInFo(ref pageCount, 1, 20, "2024-05-01", "2024-05-31");
@@ -53,7 +53,7 @@ namespace Bll.Tests
         [Fact]
         public void CashierCheckRepairInFo_sends_blank_amounts_as_zero_and_answers_the_audit_message()
         {
-            Declare("App_Check_Repair", ArgDirection.Out, 11, "aMessage");
+            Declare("App_Check_Repair", "aMessage", ArgDirection.Out, 11);
             var repair = new BLLRepair();
 
             Assert.Equal("1:1", repair.CashierCheckRepairInFo("7", new[] { "380.5", "", "19.5", "机油更换" }, "WX2405001"));
@@ -63,20 +63,8 @@ namespace Bll.Tests
             Assert.Equal("0:维修单未结算", repair.CashierCheckRepairInFo("8", new[] { "", "", "", "" }, "WX2405002"));
         }
 
-        // A procedure whose first argument is an OUT message or a REF CURSOR, followed by n inputs.
-        private static void Declare(string procedure, ArgDirection first, int inputs, string firstName = "rMessage")
-        {
-            StandInDb.DeclareProcedure(procedure, new[] { (firstName, first) }.Concat(Enumerable.Range(1, inputs).Select(i => ("v" + i, ArgDirection.In))).ToArray());
-        }
 
         private static object[] Args(string procedure) => Call(procedure).Values.Select(v => v.Value).ToArray();
 
-        private static DataTable Table(string columns, params object[][] rows)
-        {
-            var table = new DataTable();
-            foreach (string column in columns.Split(',')) table.Columns.Add(column, rows[0][table.Columns.Count].GetType());
-            foreach (object[] row in rows) table.Rows.Add(row);
-            return table;
-        }
     }
 }

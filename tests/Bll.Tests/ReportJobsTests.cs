@@ -14,9 +14,9 @@ namespace Bll.Tests
         [Fact]
         public void Report_job_lists_the_stock_balance_report_and_corrects_a_quantity()
         {
-            StandInDb.PutRows("v_report_balance", Table("PRODCODE,FQTY", new object[] { "A100", 5m }, new object[] { "B200", 0m }));
+            StandInDb.PutRows("v_report_balance", TypedTable("PRODCODE,FQTY", new object[] { "A100", 5m }, new object[] { "B200", 0m }));
             StandInDb.DeclareProcedure("up_User_GetName", ("rs", ArgDirection.RefCursor), ("vuserid", ArgDirection.In));
-            StandInDb.PutRows("up_User_GetName", Table("username", new object[] { "王五" }));
+            StandInDb.PutRows("up_User_GetName", TypedTable("username", new object[] { "王五" }));
             StandInDb.DeclareProcedure("up_Balance_updateqty", new[] { ("rMessage", ArgDirection.Out) }
                 .Concat("vprodid,vwhid,vvendorid,vqty,vrentid,vchainid,vcreater,vcreatername,price,v_stkid".Split(',').Select(n => (n, ArgDirection.In))).ToArray());
             var report = new BLLRepStkBalance();
@@ -35,14 +35,14 @@ namespace Bll.Tests
         public void SearchDaySumInfo_without_a_chain_joins_every_chains_rows_and_sums_their_totals()
         {
             StandInDb.DeclareProcedure("up_Chain_GetInFoByUser", ("rs", ArgDirection.RefCursor), ("v1", ArgDirection.In), ("v2", ArgDirection.In), ("v3", ArgDirection.In), ("v4", ArgDirection.In));
-            StandInDb.PutRows("up_Chain_GetInFoByUser", Table("id,name", new object[] { 7, "一店" }, new object[] { 8, "二店" }));
+            StandInDb.PutRows("up_Chain_GetInFoByUser", TypedTable("id,name", new object[] { 7, "一店" }, new object[] { 8, "二店" }));
             StandInDb.DeclareProcedure("up_day_sum", new[] { ("rs", ArgDirection.RefCursor), ("rs_count", ArgDirection.RefCursor), ("rs_sum", ArgDirection.RefCursor) }
                 .Concat(Enumerable.Range(3, 7).Select(i => ("v" + i, ArgDirection.In))).Concat(new[] { ("rMessage", ArgDirection.Out) }).ToArray());
             string[] totals = { "inCounts", "inDetails", "inTlamt", "outCounts", "outDetails", "outTlfamt", "outMl", "outTlamt", "decAmt", "outTlamtA" };
             StandInDb.PutRows("up_day_sum",
-                Table("DATES,OUTTLAMT", new object[] { "2024-05-01", 100m }, new object[] { "2024-05-02", 50m }),
-                Table("CNT", new object[] { 2 }),
-                Table(string.Join(",", totals), totals.Select((t, i) => (object)(decimal)(i + 1)).ToArray()));
+                TypedTable("DATES,OUTTLAMT", new object[] { "2024-05-01", 100m }, new object[] { "2024-05-02", 50m }),
+                TypedTable("CNT", new object[] { 2 }),
+                TypedTable(string.Join(",", totals), totals.Select((t, i) => (object)(decimal)(i + 1)).ToArray()));
             string pageCount = null;
 
             DataSet ds = new BLLRprtDaySum().SearchDaySumInfo(ref pageCount, "2024-05-01", "2024-05-31", 0, 1, 20, "");
@@ -57,8 +57,8 @@ namespace Bll.Tests
         [Fact]
         public void GetPurchaseListInFo_reads_the_vendor_view_for_vendors_else_the_purchase_view_and_asks_its_freight_sum()
         {
-            StandInDb.PutRows("v_report_purchase_vendor", Table("DOCNO", new object[] { "CG-V1" }));
-            StandInDb.PutRows("v_report_purchase", Table("DOCNO", new object[] { "CG-1" }));
+            StandInDb.PutRows("v_report_purchase_vendor", TypedTable("DOCNO", new object[] { "CG-V1" }));
+            StandInDb.PutRows("v_report_purchase", TypedTable("DOCNO", new object[] { "CG-1" }));
             int count = 0;
 
             DataSet vendorRows = new BLLRepPurOrder().GetPurchaseListInFo(ref count, 1, 20, " and vendorid=9", "", "", "", "");
@@ -85,12 +85,5 @@ namespace Bll.Tests
             Assert.Equal("非数字形式！", ReportStyleStir.GetUpper("12元"));
         }
 
-        private static DataTable Table(string columns, params object[][] rows)
-        {
-            var table = new DataTable();
-            foreach (string column in columns.Split(',')) table.Columns.Add(column, rows[0][table.Columns.Count].GetType());
-            foreach (object[] row in rows) table.Rows.Add(row);
-            return table;
-        }
     }
 }
