@@ -5,6 +5,10 @@ using System.Text;
 using System.Web;
 using System.Web.SessionState;
 
+// The tests build and unload AppDomains (ASP.NET hosts, cache config); under Mono that must not run beside other
+// tests loading assemblies on other threads, so the tests of this assembly run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Common.Tests
 {
     /// <summary>
