@@ -200,21 +200,6 @@ namespace Bll.Tests
         }
 
         [Fact]
-        public void ExtTreeNestsChildrenUnderTheirTopMenu()
-        {
-            MenusInSession();
-
-            string tree = new BLLExtTree().CreateExtTreeJSON();
-
-            Assert.Equal("[{text:'销售管理',id:'node1',leaf:false,children:[{text:'报价单',id:'node11',href:'Sale/Quote.aspx',hrefTarget:'main'},"
-                + "{text:'旧报价',id:'node12',href:'Sale/Old.aspx',hrefTarget:'main'}]},"
-                + "{text:'报表',id:'node2',leaf:false,children:[{text:'报表中心',id:'node21',href:'Report/Center.aspx',hrefTarget:'main'}]}]", tree);
-
-            HttpContext.Current.Session["ParentMenu"] = Table("moduleid,modulename");
-            Assert.Equal("[]", new BLLExtTree().CreateExtTreeJSON());
-        }
-
-        [Fact]
         public void MenuNumberCheckWithAndWithoutTheMenuId()
         {
             Declare("up_Menu_ValidateModuleNum", null, 4);

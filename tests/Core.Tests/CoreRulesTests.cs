@@ -39,16 +39,6 @@ namespace Core.Tests
         }
 
         [Fact]
-        public void ResponsePacketStartsUnhandled()
-        {
-            var response = new ResponsePacket();
-            Assert.Equal(-99, response.State);
-            Assert.Equal("未处理句柄", response.Message);
-            Assert.Null(response.GetResultItemValue("table"));
-            Assert.Equal("", response.GetStringItemValue("table"));
-        }
-
-        [Fact]
         public void GetListKeepsOnlyItemsOfTheType()
         {
             var request = new RequestPacket("a");

@@ -16,7 +16,7 @@ namespace Zenberex.VCS_SAAS.BLL.Common
         /// <summary>
         /// 构造对象
         /// </summary>
-        public BLLExtTree()
+        private BLLExtTree()
         {
         }
 
@@ -55,16 +55,16 @@ namespace Zenberex.VCS_SAAS.BLL.Common
             {
 
                 dtchild = this.BllMenu.GetMenuInFo("1", 6, "", "", _c.ToInt(LoginHelper.SystemTypeID));
-                HttpContext.Current.Session["ChildMenu"] = dtchild;
             }
             else
             {
                 dtchild = (DataTable)HttpContext.Current.Session["ChildMenu"];
+                HttpContext.Current.Session["ChildMenu"] = dtchild;
             }
             DataRow[] dr;
-            sb.Append("[");
             if (dt.Rows.Count > 0)
             {
+                sb.Append("[");
                 foreach (DataRow drParent in dt.Rows)
                 {
                     sb.Append("{");
