@@ -245,7 +245,7 @@ namespace Zenberex.VCS_SAAS.Common
         /// <returns></returns>
         public static string GetSpell(string cnChar)
         {
-            byte[] arrCn = System.Text.Encoding.Default.GetBytes(cnChar);
+            byte[] arrCn = System.Text.Encoding.GetEncoding("GB2312").GetBytes(cnChar);
             if (arrCn.Length > 1)
             {
                 int area = (short)arrCn[0];

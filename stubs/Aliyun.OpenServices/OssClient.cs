@@ -19,8 +19,8 @@ namespace Aliyun.OpenServices.OpenStorageService
 
     public class AccessControlList
     {
-        /// <summary>Grants to the public; a local bucket grants none, so it is private.</summary>
-        public IEnumerable<string> Grants { get; } = new List<string>();
+        /// <summary>Grants to the public; a local bucket grants public read, so its objects go by their public URL.</summary>
+        public IEnumerable<string> Grants { get; } = new List<string> { "AllUsers:Read" };
     }
 
     public class OssClient

@@ -90,6 +90,18 @@ namespace Bll.Tests
         }
 
         [Fact]
+        public void CustomerExListHandsBackTheRecordCount()
+        {
+            StandInDb.PutRows("v_customer", Table("CODE", new object[] { "C001" }, new object[] { "C002" }));
+            string pageCount = "";
+
+            DataTable page = new BLLCustomerEx().GetCustomerInFo(ref pageCount, 1, "", "", "", "v_customer", 1);
+
+            Assert.Equal("2", pageCount);
+            Assert.Equal("C001", page.Rows.Cast<DataRow>().Single()["CODE"]);
+        }
+
+        [Fact]
         public void PriceTypeGivesItsPriceColumnAndRetailPriceOtherwise()
         {
             var bll = new BLLCustomer();

@@ -157,12 +157,12 @@ namespace Bll.Tests
                 string file = Directory.GetFiles(root).Single();
                 Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(file));
                 Assert.Matches("^[0-9a-f]{32}\\.jpg$", Path.GetFileName(file));
-                Assert.StartsWith(new Uri(file).AbsoluteUri + "?Expires=", url);
+                Assert.Equal("http://belremex.oss-cn-qingdao.aliyuncs.com/" + folder + "/" + Path.GetFileName(file), url);
 
                 Assert.True(uploader.ImageDelete(""));
                 Assert.True(uploader.ImageDelete("http://img.example.com/" + folder + "/" + Path.GetFileName(file)));
                 Assert.True(File.Exists(file));
-                Assert.True(uploader.ImageDelete("http://belremex.oss-cn-qingdao.aliyuncs.com/" + folder + "/" + Path.GetFileName(file)));
+                Assert.True(uploader.ImageDelete(url));
                 Assert.Empty(Directory.GetFiles(root));
             }
             finally

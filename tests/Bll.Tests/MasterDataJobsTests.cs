@@ -1,5 +1,7 @@
 using System;
 using System.Data;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using OracleStandIn;
 using Xunit;
@@ -53,6 +55,29 @@ namespace Bll.Tests
 
             Assert.Equal(new object[] { "2", "3", 10m, DBNull.Value, 3m, DBNull.Value, "A", "快动", 1.5m, DBNull.Value },
                 Call("up_FlowLevel_Insert").Values.Select(v => v.Value).ToArray());
+        }
+
+        [Fact]
+        public void ContractsAreListedWithTheUserAndChainInTheLog()
+        {
+            StandInDb.PutRows("v_contractinfo", Table("ID,NAME", new object[] { "1", "年度合同" }));
+            var log = new StringWriter();
+            var listener = new TextWriterTraceListener(log);
+            Trace.Listeners.Add(listener);
+            string pageCount = "";
+            DataTable page;
+            try
+            {
+                page = new BLLContract().GetContractoInfo(ref pageCount, 1, "", "", "");
+            }
+            finally
+            {
+                Trace.Listeners.Remove(listener);
+            }
+
+            Assert.Equal("1", pageCount);
+            Assert.Equal("年度合同", page.Rows[0]["NAME"]);
+            Assert.Contains("Contract（用户ID：5，门店ID：3）", log.ToString());
         }
 
         [Fact]

@@ -80,6 +80,20 @@ namespace Bll.Tests
         }
 
         [Fact]
+        public void PurchaseInAndOrderAudits_HandTheCheckProcedureTheirValuesInTheSameArguments()
+        {
+            StandInDb.DeclareProcedure("app_Check", new[] { ("aMessage", ArgDirection.Out) }
+                .Concat("aRentid,aChainid,aBillType,aState,aUserid,aBillCode,aBillId,aUserName".Split(',').Select(n => (n, ArgDirection.In))).ToArray());
+
+            new BLLPur_Purchase().AuditingPurchaseInFo(4, "CG01", 9);
+            new BLLPur_Order().AuditingOrderInFo(4, "CG01", 9);
+
+            JournalEntry[] checks = StandInDb.Journal.Where(e => e.CommandText == "app_Check").ToArray();
+            Assert.Equal(new object[] { 2, 3, "PP", 4, "5", "CG01", 9, "张三" }, checks[0].Values.Select(v => v.Value));
+            Assert.Equal(new object[] { 2, 3, "PO", 4, "5", "CG01", 9, "张三" }, checks[1].Values.Select(v => v.Value));
+        }
+
+        [Fact]
         public void VendorImages_AreInsertedWhenAbsentInOneBlock()
         {
             var images = Table("vendorxpartsid,prodcode,url", "X1", "P'01", "img/a.png", "X2", "P02", "img/b.png");

@@ -72,11 +72,29 @@ namespace Bll.Tests
         }
 
         [Fact]
+        public void GetPurchaseListInFo_with_totals_gives_the_page_the_count_and_the_totals_row_with_its_freight_sum()
+        {
+            StandInDb.PutRows("v_report_purchase", TypedTable("TOTALFREIGHTAMT,DOCNO", new object[] { 7.5m, "CG-1" }, new object[] { 2m, "CG-2" }));
+            WebLogin.SignIn(2, 3, 5, "2");
+            int count = 0;
+
+            DataSet ds = new BLLRepPurOrder().GetPurchaseListInFo(ref count, 1, 1, "", "", "", "sum(TOTALFREIGHTAMT) as TOTALFREIGHTAMT", "");
+
+            Assert.Equal(new[] { "CG-1" }, ds.Tables[0].Rows.Cast<DataRow>().Select(r => (string)r["DOCNO"]));
+            Assert.Equal(2, count);
+            Assert.Equal(2, ds.Tables[1].Rows[0][0]);
+            Assert.Equal(7.5m, ds.Tables[2].Rows[0]["TOTALFREIGHTAMT"]);
+            Assert.Contains(StandInDb.Journal, e => e.CommandText == "select sum(TOTALFREIGHTAMT) as TOTALFREIGHTAMT from v_report_purchase where 1=1");
+        }
+
+        [Fact]
         public void GetUpper_writes_amounts_in_chinese_capitals()
         {
             Assert.Equal("贰仟伍佰伍拾贰万肆仟贰佰伍拾叁元贰角壹分", ReportStyleStir.GetUpper(25524253.21m));
             Assert.Equal("壹佰万零壹元整", ReportStyleStir.GetUpper(1000001m));
             Assert.Equal("壹亿零壹万元整", ReportStyleStir.GetUpper(100010000m));
+            Assert.Equal("壹亿壹仟万元整", ReportStyleStir.GetUpper(110000000m));
+            Assert.Equal("壹亿零壹拾万元整", ReportStyleStir.GetUpper(100100000m));
             Assert.Equal("壹元零伍分", ReportStyleStir.GetUpper("1.05"));
             Assert.Equal("伍角整", ReportStyleStir.GetUpper(0.5m));
             Assert.Equal("零元整", ReportStyleStir.GetUpper(0));

@@ -29,6 +29,9 @@ namespace Common.Tests
             // a Chinese character takes two places
             Assert.Equal("汉字...", StringerHelp.CutString("汉字abc", 3, true));
             Assert.Equal("abc", StringerHelp.CutString("abc", 5));
+
+            // initials through the characters' GB2312 codes
+            Assert.Equal("SCPa1", StringerHelp.GetChineseSpell("刹车片a1"));
         }
 
         [Fact]
@@ -61,6 +64,7 @@ namespace Common.Tests
             Assert.True(TokenUtil.CheckToken(token, 42));
             Assert.False(TokenUtil.CheckToken(token, 43));
             Assert.False(TokenUtil.CheckToken("", 42));
+            Assert.False(TokenUtil.CheckToken("not-a-token!", 5));
 
             DateTime old = DateTime.Now.AddDays(-2);
             long val = old.Year * 1000000L + old.Month * 10000 + old.Day * 100 + old.Hour + 42;

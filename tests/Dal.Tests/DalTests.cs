@@ -61,6 +61,8 @@ public class DalTests
 
         Assert.Equal(2, ds.Tables[0].Rows.Count);
         Assert.Equal(9, ds.Tables[1].Rows[0][0]);
+        // the call left the first cursor a null slot: its values stay in place
+        Assert.Equal(1, StandInDb.Journal.Single()["vPage"]);
     }
 
     [Fact]

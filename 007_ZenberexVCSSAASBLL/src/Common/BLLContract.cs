@@ -149,7 +149,7 @@ namespace Zenberex.VCS_SAAS.BLL.Common
         {
             int iPageCount = 0;
             IPageDataHandle iDataHandle = new DataHandleHelper();
-            DataTable dt = iDataHandle.GetDataObject("v_contractinfo", ref iPageCount, pageIndex, strWhereCondition, sortField, sortDirectory, LoginHelper.UserId, "Contract");
+            DataTable dt = iDataHandle.GetDataObject("v_contractinfo", ref iPageCount, pageIndex, strWhereCondition, sortField, sortDirectory, LoginHelper.UserId, "Contract", LoginHelper.ChainId);
             pageCount = iPageCount.ToString();
             return dt;
         }

@@ -395,6 +395,7 @@ namespace Zenberex.VCS_SAAS.BLL.Common
             int intErrorNumber = 0;
             IPageDataHandle idata = new DataHandleHelper();
             DataTable dt = idata.GetDataObject(strView, ref intErrorNumber, pageIndex, strWhereCondition, sortField, sortDirectory, "查询客户信息", intPageCount);
+            pageCount = intErrorNumber.ToString();
 
             return dt;
         }

@@ -446,6 +446,7 @@ namespace Zenberex.VCS_SAAS.BLL.STIR
                                 {
                                     //如果万位以上存在零，只输出一个零
                                     newUpper = "";
+                                    newUnit = unit.Substring(i, 1);
                                     numZero++;
                                 }
                                 else

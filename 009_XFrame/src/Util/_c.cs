@@ -99,7 +99,14 @@ namespace XFrame.Util
 
         public static string FromBase64String(string value)
         {
-            return Encoding.UTF8.GetString(Convert.FromBase64String(IfNull(value)));
+            try
+            {
+                return Encoding.UTF8.GetString(Convert.FromBase64String(IfNull(value)));
+            }
+            catch (FormatException)
+            {
+                return string.Empty;
+            }
         }
 
         public static T XmlFile2Object<T>(string path)

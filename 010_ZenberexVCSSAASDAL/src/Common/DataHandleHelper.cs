@@ -45,6 +45,11 @@ namespace Zenberex.VCS_SAAS.Common
             return GetDataObject(tableName, ref recordCount, pageIndex, where, sortField, sortDirection, log + "（用户ID：" + userId + "）", pageSize);
         }
 
+        public DataTable GetDataObject(string tableName, ref int recordCount, int pageIndex, string where, string sortField, string sortDirection, string userId, string log, string chainId)
+        {
+            return GetDataObject(tableName, ref recordCount, pageIndex, where, sortField, sortDirection, log + "（用户ID：" + userId + "，门店ID：" + chainId + "）");
+        }
+
         public DataSet GetDataObject(ref int recordCount, string tableName, int pageIndex, int pageSize, string where, string sortField, string sortDirection = "", string aggregate = "", string groupBy = "")
         {
             return Query(ref recordCount, tableName, pageIndex, pageSize, where, sortField, sortDirection, aggregate, groupBy, null);
@@ -56,7 +61,7 @@ namespace Zenberex.VCS_SAAS.Common
             return GetDataObject(tableName, ref recordCount, pageIndex, where, sortField, sortDirection, log);
         }
 
-        // Tables[0] 为当页数据；groupBy 不为空时按它分组取它的列；aggregate 不为空时 Tables[1] 为全部记录的汇总行
+        // Tables[0] 为当页数据，Tables[1] 为记录总数（一行一列）；groupBy 不为空时按它分组取它的列；aggregate 不为空时 Tables[2] 为全部记录的汇总行
         private DataSet Query(ref int recordCount, string tableName, int pageIndex, int pageSize, string where, string sortField, string sortDirection, string aggregate, string groupBy, string log)
         {
             string from = " from " + tableName + " where 1=1" + where;
@@ -67,7 +72,14 @@ namespace Zenberex.VCS_SAAS.Common
             long first = (long)(Math.Max(pageIndex, 1) - 1) * pageSize;
             DataSet ds = _oda.ExecuteDataSet("select * from (select t_.*, rownum rn_ from (" + rows + order + ") t_ where rownum <= :lastRow) where rn_ > :firstRow", log,
                 new[] { new OracleParameter("lastRow", first + pageSize), new OracleParameter("firstRow", first) });
-            if (!string.IsNullOrEmpty(aggregate)) ds.Tables.Add(_oda.ExecuteDataSet("select " + aggregate + from).Tables[0].Copy());
+            ds.Tables.Add("Table1").Columns.Add("RECORDCOUNT", typeof(int));
+            ds.Tables[1].Rows.Add(recordCount);
+            if (!string.IsNullOrEmpty(aggregate))
+            {
+                DataTable totals = _oda.ExecuteDataSet("select " + aggregate + from).Tables[0].Copy();
+                totals.TableName = "Table2";
+                ds.Tables.Add(totals);
+            }
             return ds;
         }
     }

@@ -4,6 +4,7 @@ using System.Data;
 using System.Data.Common;
 using System.Data.OracleClient;
 using System.Diagnostics;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Text.RegularExpressions;
@@ -353,16 +354,27 @@ namespace Zenberex.VCS_SAAS.DAL
             }
         }
 
+        // 值比参数少、且 OUT 或游标参数的位置上有值时（调用处没给它们留 null 的位置），值依次填给输入参数
         private static void Bind(DbCommand cmd, object[] values)
         {
-            for (int i = 0; i < cmd.Parameters.Count; i++)
+            bool inputsOnly = values != null && values.Length < cmd.Parameters.Count
+                && Enumerable.Range(0, values.Length).Any(i => !IsInput(cmd.Parameters[i]) && values[i] != null);
+            for (int i = 0, v = 0; i < cmd.Parameters.Count; i++)
             {
                 DbParameter p = cmd.Parameters[i];
-                if (p.Direction == ParameterDirection.Input || p.Direction == ParameterDirection.InputOutput)
-                    p.Value = values != null && i < values.Length && values[i] != null ? values[i] : DBNull.Value;
+                if (IsInput(p))
+                {
+                    int k = inputsOnly ? v++ : i;
+                    p.Value = values != null && k < values.Length && values[k] != null ? values[k] : DBNull.Value;
+                }
                 // 推导出的字符型输出参数没有长度
                 if (p.Direction != ParameterDirection.Input && p.Size == 0) p.Size = 4000;
             }
+        }
+
+        private static bool IsInput(DbParameter p)
+        {
+            return p.Direction == ParameterDirection.Input || p.Direction == ParameterDirection.InputOutput;
         }
 
         // 驱动不是 Oracle 时把 OracleParameter 抄成驱动自己的参数

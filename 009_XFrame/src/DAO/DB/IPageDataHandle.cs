@@ -15,7 +15,9 @@ namespace XFrame.DAO.DB
 
         DataTable GetDataObject(string tableName, ref int recordCount, int pageIndex, string where, string sortField, string sortDirection, string userId, string log, int pageSize = 14);
 
-        /// <summary>Tables[0] 为当页数据；aggregate（如 "sum(qty) as qty"）不为空时 Tables[1] 为全部记录的汇总行；groupBy 不为空时按它分组</summary>
+        DataTable GetDataObject(string tableName, ref int recordCount, int pageIndex, string where, string sortField, string sortDirection, string userId, string log, string chainId);
+
+        /// <summary>Tables[0] 为当页数据；Tables[1] 为记录总数（一行一列）；aggregate（如 "sum(qty) as qty"）不为空时 Tables[2] 为全部记录的汇总行；groupBy 不为空时按它分组</summary>
         DataSet GetDataObject(ref int recordCount, string tableName, int pageIndex, int pageSize, string where, string sortField, string sortDirection = "", string aggregate = "", string groupBy = "");
 
         /// <summary>不带回记录总数（见 totalPage）</summary>
