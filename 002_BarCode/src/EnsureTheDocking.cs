@@ -424,6 +424,10 @@ namespace BarCode
                     MessageBox.Show("开票成功");
                     BtnSerch_Click(null, null);
                 }
+                else
+                {
+                    MessageBox.Show("开票已保存，但回写单据状态失败，请勿重复开票");
+                }
             }
             else {
                 MessageBox.Show(emsure.Logger.EMessages + ""); 
