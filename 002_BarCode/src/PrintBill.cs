@@ -34,11 +34,12 @@ namespace BarCode
         {
             InitializeComponent();
             this.WindowState = FormWindowState.Maximized;
-            // The form is closed here, but the constructor still goes on to read the arguments.
-            if (args.Length < 5)
+            // The form is closed here and the constructor stops before reading the arguments.
+            if (args.Length < 6)
             {
                 MessageBox.Show("参数异常，打印失败？");
                 this.Close();
+                return;
             }
             Token = args[0];
             BillType = args[1];
@@ -64,7 +65,8 @@ namespace BarCode
                 //身份Token
                 Token = _c.IfNull(args[7]);
                 //当前登陆人
-                AppUtil.CurrentUserCode = _c.IfNull(args[8]);
+                if (args.Length > 8)
+                    AppUtil.CurrentUserCode = _c.IfNull(args[8]);
             }
 
             // Only BillType and BillId are decrypted. Token, RdlcId and ChainId are always used as
@@ -120,7 +122,7 @@ namespace BarCode
                     if (paperInfo != null && paperInfo.Columns.Contains("printername") && paperInfo.Rows.Count > 0)
                     {
                         if (_v.IsNotEmpty((printerName = _c.IfNull(paperInfo.Rows[0]["printername"]))))
-                            report.CompiledReport.PrinterSettings.PrinterName = printerName;
+                            report.PrinterSettings.PrinterName = printerName;
                     }
                 }
                 
@@ -164,9 +166,14 @@ namespace BarCode
                 if (File.Exists(catchName))
                 {//加载缓存
                     Application.DoEvents();
-                    // This replaces the report object, so data registered above does not carry
-                    // over to it.
-                    report = StiReport.GetReportFromAssembly(catchName);
+                    // This replaces the report object, so data registered above is registered
+                    // on it again.
+                    StiReport cachedReport = StiReport.GetReportFromAssembly(catchName);
+                    foreach (StiData data in report.DataStore)
+                    {
+                        cachedReport.RegData(data.Name, data.Data);
+                    }
+                    report = cachedReport;
                 }
                 else
                 {//生成样式缓存
