@@ -37,8 +37,8 @@ namespace BarCode
 
         public String PrinterName
         {
-            get { return this.cbPrinterName.SelectedText; }
-            set { this.cbPrinterName.SelectedText = value; }
+            get { return this.cbPrinterName.Text; }
+            set { this.cbPrinterName.Text = value; }
         }
     }
 }
