@@ -22,7 +22,11 @@ namespace Zenberex.VCS_SAAS.Common
 				byte[] b = System.Text.Encoding.Unicode.GetBytes(c, i, 1);
 				if (b.Length == 2)
 				{
-					if (b[1] == 0)
+					if (b[1] == 0 && b[0] == 32)
+					{
+						c[i] = (char)12288;
+					}
+					else if (b[1] == 0 && b[0] > 32 && b[0] < 127)
 					{
 						b[0] = (byte)(b[0] - 32);
 						b[1] = 255;
@@ -218,7 +222,7 @@ namespace Zenberex.VCS_SAAS.Common
 		/// <returns>合并后的字符串</returns>
 		public static string GetArrayString(string[] stringArray)
 		{
-			string returnString = null;
+			string returnString = string.Empty;
 			for (int index = 0; index < stringArray.Length; index++)
 			{
 				returnString += stringArray[index];
