@@ -342,9 +342,9 @@ namespace BarCode
             {
                 case "SE":
                 case "SK":  
-                    // This branch also runs when bznumber is absent, and it reads bznumber and
-                    // showField directly.
-                    if (dt.Columns.Contains(showField) || !dt.Columns.Contains("bznumber"))
+                    // This branch runs only when both bznumber and showField are present, since it
+                    // reads them directly.
+                    if (dt.Columns.Contains(showField) && dt.Columns.Contains("bznumber"))
                     {
                         foreach (DataRow dr in dt.Rows)
                         {
@@ -674,7 +674,9 @@ namespace BarCode
         private void txtBZ_KeyUp(object sender, KeyEventArgs e)
         {
             if (gvDetail.SelectedRows.Count <= 0 || string.IsNullOrEmpty(txtBZ.Text.Trim())) return;
-            string val = int.Parse(txtBZ.Text).ToString();
+            int bzValue;
+            if (!int.TryParse(txtBZ.Text, out bzValue)) return;
+            string val = bzValue.ToString();
             // PadLeft leaves values already three digits or longer unchanged.
             if (val.Length != 3) val = val.PadLeft(3, '0');
             txtBZ.Text = val;
@@ -700,7 +702,7 @@ namespace BarCode
         /// </summary>
         private void txtBZ_Leave(object sender, EventArgs e)
         {
-            if (string.IsNullOrEmpty(txtBZ.Text)) return;
+            if (gvDetail.SelectedRows.Count <= 0 || string.IsNullOrEmpty(txtBZ.Text)) return;
             decimal bz = _c.ToDecimal(txtBZ.Text);
             decimal count = nudPrintCnt.Value;
             gvDetail.SelectedRows[0].Cells["打印张数"].Value = bz == 0 ? 0 : Math.Ceiling(count / bz);
@@ -774,9 +776,9 @@ namespace BarCode
         /// </summary>
         private void gvDetail_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            if (e.ColumnIndex == 0 && gvBill.Rows.Count>0) 
+            if (e.ColumnIndex == 0 && gvDetail.Rows.Count>0 && gvDetail.Columns.Contains("cb_checks")) 
             {
-                gvDetail.CurrentCell.OwningColumn.Selected = false;
+                if (gvDetail.CurrentCell != null) gvDetail.CurrentCell.OwningColumn.Selected = false;
                 if (_c.ToBoolean(gvDetail.Rows[0].Cells["cb_checks"].Value))
                 {
                     foreach (DataGridViewRow dr in gvDetail.Rows)
