@@ -397,7 +397,7 @@ namespace BarCode
                     break;
                 case "SE":
                 case "SK":
-                    if (!dtDetail.Columns.Contains(pntField) && dtDetail.Columns.Contains("bznumber"))
+                    if (!dtDetail.Columns.Contains(pntField) || !dtDetail.Columns.Contains("bznumber"))
                     {
                         break;
                     }
@@ -601,7 +601,10 @@ namespace BarCode
             // Status and warehouse filters are reset on every tab switch before the details are
             // reloaded.
             cbIsPrint.SelectedIndex = 0;
-            comboBox1.SelectedIndex = 0;
+            if (comboBox1.Items.Count > 0)
+            {
+                comboBox1.SelectedIndex = 0;
+            }
 
             //初始加载
             BindDetailData();
@@ -838,7 +841,12 @@ namespace BarCode
             // The text must parse as an int. Padding makes it three digits, so "5" becomes "005";
             // longer values are kept as they are. The result is written back into the box, so the
             // caret is moved to the end after every key.
-            string str = int.Parse(txtBZ.Text).ToString();
+            int bzValue;
+            if (!int.TryParse(txtBZ.Text, out bzValue))
+            {
+                return;
+            }
+            string str = bzValue.ToString();
             if (str.Length != 3)
             {
                 str = str.PadLeft(3, '0');
@@ -1025,11 +1033,14 @@ namespace BarCode
             // ticked, all are cleared; otherwise all are ticked.
             if (e.ColumnIndex == 0)
             {
-                if (gvBill.Rows.Count <= 0)
+                if (gvDetail.Rows.Count <= 0)
                 {
                     return;
                 }
-                this.gvDetail.CurrentCell.OwningColumn.Selected = false;
+                if (this.gvDetail.CurrentCell != null)
+                {
+                    this.gvDetail.CurrentCell.OwningColumn.Selected = false;
+                }
                 if (_c.ToBoolean(gvDetail.Rows[0].Cells["cb_checks"].Value))
                 {
                     foreach (DataGridViewRow dr in this.gvDetail.Rows)
