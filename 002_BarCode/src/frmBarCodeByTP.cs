@@ -278,7 +278,7 @@ namespace BarCode
                     // Rows are divided by bznumber and read the cntFrom column, so both columns
                     // must exist in the detail table. cbCntField is only filled for "TP", so for
                     // these codes cntFrom depends on its unset value.
-                    if (dt.Columns.Contains(cntFrom) || !dt.Columns.Contains("bznumber"))
+                    if (dt.Columns.Contains(cntFrom) && dt.Columns.Contains("bznumber"))
                     {
                         foreach (DataRow row in dt.Rows)
                         {
@@ -378,6 +378,8 @@ namespace BarCode
             // The printout uses the grid's table as it stands, including label counts and barcodes
             // the user edited.
             myRS.DataSource = gvDetail.DataSource as DataTable;
+            if (myRS.DataSource == null)
+                return;
             // Online mode chooses the style by its stored id. Offline mode chooses it by the file
             // path listed in InitializeData.
             if (IsOnline)
@@ -403,6 +405,8 @@ namespace BarCode
         {
             ShowEditRS myRS = new ShowEditRS(CurrentBillType);
             DataTable dt = (DataTable)gvDetail.DataSource;
+            if (dt == null)
+                return;
             // A usercode column holding the current user is added to the shared grid table before
             // the designer opens, so the column stays in the grid afterwards.
             if (!dt.Columns.Contains("usercode"))//设计人
