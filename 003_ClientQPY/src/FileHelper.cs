@@ -155,7 +155,8 @@ namespace Client.QPY
                         string[] dirss = Directory.GetDirectories(sourcePath + "\\" + Path.GetFileName(dirs[n]));
                         // The recursive call creates each target subfolder through the check at
                         // the top.
-                        CopyFilesToNew(sourcePath + "\\" + Path.GetFileName(dirs[n]), savePath + "\\" + Path.GetFileName(dirs[n]));
+                        if(!CopyFilesToNew(sourcePath + "\\" + Path.GetFileName(dirs[n]), savePath + "\\" + Path.GetFileName(dirs[n])))
+                            return false;
                     }
                 }
             } catch(Exception) {
