@@ -19,6 +19,7 @@ namespace Client.QPY.Forms {
         }
         private void FrmPing_Load(object sender, EventArgs e) {
             t = new System.Timers.Timer(1000);
+            t.SynchronizingObject = this;
             t.Elapsed += SetPingResult;
             t.AutoReset = true;
             t.Enabled = true;
