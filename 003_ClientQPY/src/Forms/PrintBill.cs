@@ -378,7 +378,7 @@ namespace Client.QPY.Forms
                 {
                     if (XFrame.Util._v.IsNotEmpty(targetPrinter = XFrame.Util._c.IfNull(dt_style.Rows[0]["printername"])))
                     {
-                        report.CompiledReport.PrinterSettings.PrinterName = targetPrinter;
+                        (report.CompiledReport ?? report).PrinterSettings.PrinterName = targetPrinter;
                     }
                 }
                 stiViewerControl1.Report.Print();
