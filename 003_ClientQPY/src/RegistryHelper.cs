@@ -61,9 +61,9 @@ namespace Client.QPY
             try
             {
                 var theKey = Registry.LocalMachine;
-                // CreateSubKey opens the key under HKEY_LOCAL_MACHINE and creates it if it is
-                // absent, so even a read needs write access.
-                var childKey = theKey.CreateSubKey(pathStr);
+                // OpenSubKey opens the key under HKEY_LOCAL_MACHINE read-only and returns null
+                // if it is absent.
+                var childKey = theKey.OpenSubKey(pathStr);
                 if (childKey != null)
                 {
                     // A missing value reads as an empty string.
