@@ -122,7 +122,14 @@ namespace XFrame.Win.Util
             {
                 foreach (Control lControl in parent.Controls)
                 {
-                    lIsFocus = FocusFirstControl(lControl);
+                    if (lControl.Enabled && (lControl is TextBox || lControl is CheckBox || lControl is CheckedListBox || lControl is RadioButton
+                        || lControl is ListBox || lControl is NumericUpDown))
+                    {
+                        lControl.Focus();
+                        lIsFocus = true;
+                    }
+                    else
+                        lIsFocus = FocusFirstControl(lControl);
                     if (lIsFocus)
                         break;
                 }
