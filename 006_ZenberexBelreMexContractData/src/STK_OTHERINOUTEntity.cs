@@ -126,6 +126,7 @@ namespace Zenberex.BelreMex.Contract.Data
             this._cREATER = _cREATER;
             this._dEPARTMENTID = _dEPARTMENTID;
             this._refBehalFamt = _refBehalFamt;
+            this._refSourceType = _sourcetype;
             this._refBillCode = _refBillCode;
             this._tlQTY = _tlQTY;
             this._vendorId = _vendorId;
