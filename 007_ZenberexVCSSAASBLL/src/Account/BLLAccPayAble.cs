@@ -321,6 +321,10 @@ namespace Zenberex.VCS_SAAS.BLL.Account
                     entity.CHAINID = _c.ToInt(LoginHelper.ChainId);
 
                     string strResult = InsertAccPayAbleByImp(entity);
+                    if (!strResult.StartsWith("1"))
+                    {
+                        AddRemarks(entity.VENDORCODE + "由于：" + strResult + "导入不成功！");
+                    }
                 }
                 catch (Exception ex)
                 {
