@@ -129,7 +129,7 @@ namespace Zenberex.VCS_SAAS.BLL.Account
         public string AddAccGatheringDetailInFos(ACC_GATHERINGDETAILEntity entity, DbTransaction dbTransaction, string strOrderREFBILLID)
         {
             object[] paramters = { null, entity.REFBILLID, entity.REFBILLCODE, entity.REFBILLTYPEID, entity.MID, entity.AMT, entity.REBATEAMT, entity.TLAMT, LoginHelper.RentID, LoginHelper.ChainId, entity.REMARKS, strOrderREFBILLID };
-            string i = _oracleDataAccess.ExecuteNonQuery("up_AccGatheringDetail_Insert", "添加收款作业明细", "rMessage", paramters).ToString();
+            string i = _oracleDataAccess.ExecuteNonQuery(dbTransaction, "up_AccGatheringDetail_Insert", "添加收款作业明细", "rMessage", paramters).ToString();
             return i;
         }
 
