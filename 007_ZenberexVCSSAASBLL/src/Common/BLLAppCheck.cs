@@ -375,13 +375,14 @@ namespace Zenberex.VCS_SAAS.BLL.Common {
 
             int recordcount = 0;
             IPageDataHandle pagedata = (new DataHandleHelper());
-            if (CacheHelper.IsValueNull(ComCacheEntity.EXPANDSETTING))
+            string cacheKey = ComCacheEntity.EXPANDSETTING + "_" + _c.ToInt(rentId);
+            if (CacheHelper.IsValueNull(cacheKey))
             {
                 DataTable dtsource = pagedata.GetDataObject(ComCacheEntity.EXPANDSETTING, ref recordcount, 1, " and rentid=" + _c.ToInt(rentId), "", "", "查询客户信息");
-                CacheHelper.AddCache(dtsource, ComCacheEntity.EXPANDSETTINGTAG, ComCacheEntity.EXPANDSETTING);
+                CacheHelper.AddCache(dtsource, ComCacheEntity.EXPANDSETTINGTAG, cacheKey);
                 return dtsource;
             }
-            else { return CacheHelper.GetDataTable(ComCacheEntity.EXPANDSETTING); }
+            else { return CacheHelper.GetDataTable(cacheKey); }
         }
         /// <summary>
         /// 适用于已有GridView中的Header
