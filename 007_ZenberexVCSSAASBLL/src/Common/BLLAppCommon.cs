@@ -43,7 +43,7 @@ namespace Zenberex.VCS_SAAS.BLL.Common
         public System.Data.DataTable GetData(string tableName, string whereStr, string sortFieldName, string sortDirection, int pageIndex, int pageSize)
         {
             int iTotalRecords = 0;
-            System.Data.DataTable data = this._dataHandleHelper.GetDataObject(tableName, ref iTotalRecords, pageIndex, whereStr, "id", "desc", "", pageSize);
+            System.Data.DataTable data = this._dataHandleHelper.GetDataObject(tableName, ref iTotalRecords, pageIndex, whereStr, sortFieldName, sortDirection, "", pageSize);
             return data;
         }
         /// <summary>
@@ -71,7 +71,7 @@ namespace Zenberex.VCS_SAAS.BLL.Common
         /// <returns>返回Json数据</returns>
         public string GetJsonData(string tableName, string whereStr, string sortFieldName, string sortDirection, int pageIndex, int pageSize)
         {
-            System.Data.DataTable data = GetData(tableName, whereStr, pageIndex, pageSize);
+            System.Data.DataTable data = GetData(tableName, whereStr, sortFieldName, sortDirection, pageIndex, pageSize);
             if (data == null || data.Rows.Count == 0)
                 return string.Format("{{ \"state\":\"{0}\", \"table\":{1} }}", "-1", "null");
             else
@@ -107,7 +107,7 @@ namespace Zenberex.VCS_SAAS.BLL.Common
         /// <returns>返回Json</returns>
         public string GetDetailInfo(string tableName, string id, string rentid,string chainid)
         {
-            return this.GetDetailInfo(tableName, "*", id);
+            return this.GetDetailInfo(tableName, "*", id, rentid, chainid);
         }
         /// <summary>
         /// 根据id获取表数据
@@ -118,7 +118,7 @@ namespace Zenberex.VCS_SAAS.BLL.Common
         public string GetDetailInfo(string tableName,string fieldNames,string id)
         {
             StringBuilder jsonstr = new StringBuilder();
-            string strSQL = string.Format("select {2} from {1} where id = {0}", id, tableName, fieldNames);
+            string strSQL = string.Format("select {2} from {1} where id = {0}", SqlQuote(id), tableName, fieldNames);
             using (System.Data.IDataReader reader = _oracleDataAccess.ExecuteReader(strSQL))
             {
                 if (reader != null && reader.Read())
@@ -127,9 +127,9 @@ namespace Zenberex.VCS_SAAS.BLL.Common
                     for (int i = 0; i < reader.FieldCount; i++)
                     {
                         if (i == 0)
-                            jsonstr.AppendFormat("\"{0}\":\"{1}\"", reader.GetName(i).ToLower(), reader[i]);
+                            jsonstr.AppendFormat("\"{0}\":\"{1}\"", JsonEscape(reader.GetName(i).ToLower()), JsonEscape(reader[i]));
                         else
-                            jsonstr.AppendFormat(", \"{0}\":\"{1}\"", reader.GetName(i).ToLower(), reader[i]);
+                            jsonstr.AppendFormat(", \"{0}\":\"{1}\"", JsonEscape(reader.GetName(i).ToLower()), JsonEscape(reader[i]));
                     }
                     jsonstr.Append("}");
                 }
@@ -139,7 +139,7 @@ namespace Zenberex.VCS_SAAS.BLL.Common
                 return string.Format("{{ \"state\":\"{0}\", \"table\":{1} }}", "1", jsonstr);
             }
             else
-                return string.Format("{{ \"state\":\"{0}\", \"table\":{1} }}", "-1", "未找到任何数据！");
+                return string.Format("{{ \"state\":\"{0}\", \"table\":\"{1}\" }}", "-1", "未找到任何数据！");
         }
         /// <summary>
         /// 根据id获取表数据
@@ -150,7 +150,7 @@ namespace Zenberex.VCS_SAAS.BLL.Common
         public string GetDetailInfo(string tableName, string fieldNames, string id, string rentid, string chainid)
         {
             StringBuilder jsonstr = new StringBuilder();
-            string strSQL = string.Format("select {2} from {1} where id = {0} and rentid={3} and chainid={4}", id, tableName, fieldNames, rentid, chainid);
+            string strSQL = string.Format("select {2} from {1} where id = {0} and rentid={3} and chainid={4}", SqlQuote(id), tableName, fieldNames, SqlQuote(rentid), SqlQuote(chainid));
             using (System.Data.IDataReader reader = _oracleDataAccess.ExecuteReader(strSQL))
             {
                 if (reader != null && reader.Read())
@@ -182,7 +182,7 @@ namespace Zenberex.VCS_SAAS.BLL.Common
         public System.Data.DataTable GetDetailInfoList(string tableName, string mid, int pageindex, int pagesize)
         {
             int iTotalRecords = 0;
-            System.Data.DataTable data = this._dataHandleHelper.GetDataObject(tableName,ref iTotalRecords, pageindex, " and mid = " + mid, "id", "desc", "", pagesize);
+            System.Data.DataTable data = this._dataHandleHelper.GetDataObject(tableName,ref iTotalRecords, pageindex, " and mid = " + SqlQuote(mid), "id", "desc", "", pagesize);
             return data;
         }
 
@@ -207,7 +207,7 @@ namespace Zenberex.VCS_SAAS.BLL.Common
         {
             System.Data.DataTable data = GetDetailInfoList(dataViewName, mid, pageIndex, pageSize);
             if (data == null || data.Rows.Count == 0)
-                return string.Format("{{ \"state\":\"{0}\", \"table\":{1} }}", "-1", "未找到任何数据！");
+                return string.Format("{{ \"state\":\"{0}\", \"table\":\"{1}\" }}", "-1", "未找到任何数据！");
             else
                 return string.Format("{{ \"state\":\"{0}\", \"table\":{1} }}", "1", JsonUtil.ObjectToJson(data));
 
@@ -297,9 +297,37 @@ namespace Zenberex.VCS_SAAS.BLL.Common
         /// <returns></returns>
         public int GetBillState(string tableName, string pkFieldName, string stateFieldName, string childTableName, string fkChildFieldName, string pkChildFieldName, string pkChildFieldValue)
         {
-            string sql = string.Format(@"select {2} from {0} m where m.{1} = (select {4} from {3} d where d.{5} = {6})", tableName, pkFieldName, stateFieldName, childTableName, fkChildFieldName, pkChildFieldName, pkChildFieldValue);
+            string sql = string.Format(@"select {2} from {0} m where m.{1} = (select {4} from {3} d where d.{5} = {6})", tableName, pkFieldName, stateFieldName, childTableName, fkChildFieldName, pkChildFieldName, SqlQuote(pkChildFieldValue));
             object obj = _oracleDataAccess.ExecuteScalar(sql, string.Empty);
             return obj == null ? 0 : Convert.ToInt32(obj);
+        }
+
+        private static string SqlQuote(string value)
+        {
+            return "'" + (value ?? string.Empty).Replace("'", "''") + "'";
+        }
+
+        private static string JsonEscape(object value)
+        {
+            StringBuilder sb = new StringBuilder();
+            foreach (char c in Convert.ToString(value))
+            {
+                switch (c)
+                {
+                    case '"': sb.Append("\\\""); break;
+                    case '\\': sb.Append("\\\\"); break;
+                    case '\n': sb.Append("\\n"); break;
+                    case '\r': sb.Append("\\r"); break;
+                    case '\t': sb.Append("\\t"); break;
+                    default:
+                        if (c < ' ')
+                            sb.AppendFormat("\\u{0:x4}", (int)c);
+                        else
+                            sb.Append(c);
+                        break;
+                }
+            }
+            return sb.ToString();
         }
     }
 
