@@ -86,7 +86,7 @@ namespace Zenberex.VCS_SAAS.BLL.Common
             string ids = string.Join(",", (code ?? string.Empty).Split(',')
                                               .Select(s => s.Trim().Trim('\''))
                                               .Where(s => s.Length > 0 && s.All(char.IsDigit)));
-            int i = _oracleDataAccess.ExecuteNonQuery(string.Format(sql, _c.ToInt(rentId), _c.ToInt(chainId), _c.ToInt(userId), ids));
+            int i = _oracleDataAccess.ExecuteNonQuery(string.Format(sql, _c.ToInt(rentId), _c.ToInt(chainId), _c.ToInt(userId), ids.Length > 0 ? ids : "null"));
             return i;
         }
     }
