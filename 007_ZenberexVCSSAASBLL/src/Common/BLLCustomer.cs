@@ -457,7 +457,7 @@ namespace Zenberex.VCS_SAAS.BLL.Common
             int intRecordCount = 0;
             IPageDataHandle iDataHandle = new DataHandleHelper();
             DataTable dtCustomerInFo = iDataHandle.GetDataObject("v_Searchcustomerinfo", ref  intRecordCount, pageIndex,
-                                                                 strWhereCondition, sortField, sortDirectory, "查询客户信息");
+                                                                 strWhereCondition, sortField, sortDirectory, "查询客户信息", pagesize);
             pageCount = intRecordCount.ToString();
             return dtCustomerInFo;
         }
