@@ -171,7 +171,7 @@ namespace Zenberex.VCS_SAAS.BLL.Common
 
                     CR.CHAINID = _c.ToInt(LoginHelper.ChainId);
 
-                    if (dr["联系人"].ToString().Trim() == "")
+                    if (dtExeclInFo.Columns.Contains("联系人电话") && (!dtExeclInFo.Columns.Contains("联系人") || dr["联系人"].ToString().Trim() == ""))
                     {
                         CR.TEL = dr["联系人电话"].ToString().Trim();
                     }
@@ -378,7 +378,7 @@ namespace Zenberex.VCS_SAAS.BLL.Common
 
                         else if (dr["价格级别"].ToString().Trim() == "三包价")
                         {
-                            CR.PRICELEVELID = 5;
+                            CR.PRICELEVELID = 8;
                         }
 
                         else if (dr["价格级别"].ToString().Trim() == "参考价")
@@ -630,6 +630,11 @@ namespace Zenberex.VCS_SAAS.BLL.Common
                     string Pcode = _bllCustomer.AddCustomerInFo(CR, "0", "0", "0", strPamentDays, strLimitMoney);
 
                     string[] strInfoTel = Pcode.Split(':');
+
+                    if (strInfoTel[0] != "1")
+                    {
+                        this.AddRemarks(CR.CODE + "导入不成功！");
+                    }
 
                     if (strInfoTel[0] == "1")
                     {
@@ -956,8 +961,6 @@ namespace Zenberex.VCS_SAAS.BLL.Common
                     CR.EMPCOUNTS = 0;
 
                     CR.TURNOVER = 0;
-
-                    CR.DELIVERCYCLE = 0;
 
                     CR.TYPEID = 0;
 
