@@ -152,7 +152,9 @@ namespace Zenberex.VCS_SAAS.BLL.Common
                 {
                     for (int i = 0; i < dtChild.Rows.Count; i++)
                     {
-                        strMenucode = dtChild.Rows[i]["modulecode"].ToString().Replace(OriginallyMenuCode, parentModuleCode);
+                        string strOldCode = dtChild.Rows[i]["modulecode"].ToString();
+                        int intCodePos = strOldCode.IndexOf(OriginallyMenuCode, StringComparison.Ordinal);
+                        strMenucode = intCodePos < 0 ? strOldCode : strOldCode.Remove(intCodePos, OriginallyMenuCode.Length).Insert(intCodePos, parentModuleCode);
 
                         oracleDataAccess.ExecuteNonQuery("update xt_module set modulecode='" + strMenucode.Replace("'", "''") + "' where moduleid=" + dtChild.Rows[i]["moduleid"]);
                     }
