@@ -205,7 +205,9 @@ namespace Zenberex.VCS_SAAS.BLL.Common
                 {
                     for (int i = 0; i < objDT.Rows.Count; i++)
                     {
-                        strMenuCode = objDT.Rows[i]["modulecode"].ToString().Replace(OriginallyMenuCode, strParentCode);
+                        string strOldCode = objDT.Rows[i]["modulecode"].ToString();
+                        int intPos = strOldCode.IndexOf(OriginallyMenuCode, StringComparison.Ordinal);
+                        strMenuCode = intPos < 0 ? strOldCode : strOldCode.Substring(0, intPos) + strParentCode + strOldCode.Substring(intPos + OriginallyMenuCode.Length);
                         oracleDataAccess.ExecuteNonQuery("update xt_module set modulecode='" + strMenuCode.Replace("'", "''") + "' where moduleid=" + objDT.Rows[i]["moduleid"]);
                     }
                 }
