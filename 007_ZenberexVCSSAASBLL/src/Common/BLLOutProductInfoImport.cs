@@ -178,8 +178,9 @@ namespace Zenberex.VCS_SAAS.BLL.Common
 
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                strResult = ex.Message;
             }
             return strResult;
         }
