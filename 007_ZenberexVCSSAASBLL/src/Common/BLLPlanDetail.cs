@@ -310,7 +310,7 @@ namespace Zenberex.VCS_SAAS.BLL.Common
             objParams[8] = objPlanDetailD.MID;
             objParams[9] = objPlanDetailD.CUSTOMERID;
 
-            return oracleDataAccess.ExecuteNonQuery("up_PlanDetailDInFo_Update", objParams);
+            return oracleDataAccess.ExecuteNonQuery(dbTransaction, "up_PlanDetailDInFo_Update", objParams);
         }
 
         public string EditPlanDetailDInFo(DRP_PLANDETAILDEntity objPlanDetailD, int intPAYMENTID, int intACCOUNTID, decimal decArrears, DbTransaction dbTransaction)
@@ -327,7 +327,7 @@ namespace Zenberex.VCS_SAAS.BLL.Common
             objParams[9] = objPlanDetailD.CUSTOMERID;
             objParams[10] = decArrears;
 
-            string strResult = oracleDataAccess.ExecuteNonQuery("up_PlanDetailDInFo_Update", objParams).ToString();
+            string strResult = oracleDataAccess.ExecuteNonQuery(dbTransaction, "up_PlanDetailDInFo_Update", objParams).ToString();
 
             return strResult;
         }
