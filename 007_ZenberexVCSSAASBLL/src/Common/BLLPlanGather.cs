@@ -20,11 +20,13 @@ namespace Zenberex.VCS_SAAS.BLL.Common
         /// <returns></returns>
         public string GatherPlan(DrpPlanGather data, List<DrpPlanGatherDetail> details)
         {
-            System.Data.Common.DbConnection conn = _oda.CrerateConnection();
+            using (System.Data.Common.DbConnection conn = _oda.CrerateConnection())
+            {
             conn.Open();
             // Header and detail inserts share this transaction, so a failure at any step rolls
             // back everything already written.
-            System.Data.Common.DbTransaction trans = conn.BeginTransaction();
+            using (System.Data.Common.DbTransaction trans = conn.BeginTransaction())
+            {
 
             object[] _params = new object[11];
             _params[1] = LoginHelper.RentID;
@@ -90,6 +92,8 @@ namespace Zenberex.VCS_SAAS.BLL.Common
             trans.Commit();
             // The header's message is returned, not the last detail's.
             return result;
+            }
+            }
         }
         public bool UndoGather(int planDetailId)
         {
