@@ -428,6 +428,7 @@ namespace Zenberex.VCS_SAAS.BLL.Common
             foreach (System.Data.DataRow row in DtExeclInFo.Rows)
             {
                 jjj++;
+                vProductEntity = new Zenberex.VCS_SAAS.Entity.BAS_PRODUCTEntity();
                 ImpRowNummsg = new BLLCustomer().ExcelImportMessageEdit("1", LoginHelper.ChainId + "_ImportCrmProduct_AllRowNowNum", AllRow.ToString(), jjj.ToString()); //导入进度百分比消息
 
                 try
