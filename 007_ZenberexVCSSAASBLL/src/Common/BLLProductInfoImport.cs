@@ -377,7 +377,10 @@ namespace Zenberex.VCS_SAAS.BLL.Common
                             {
                                 DeceleratorInFo.oldcode = dataRow["旧编码"].ToString().Trim().Replace("'", "");
                             }
-                            DeceleratorInFo.ADDRESS_ = "系统Excel导入";
+                            if (string.IsNullOrEmpty(DeceleratorInFo.ADDRESS_))
+                            {
+                                DeceleratorInFo.ADDRESS_ = "系统Excel导入";
+                            }
                             string ID = BllProduct.AddProduct(DeceleratorInFo, DeceleratorInFo.SUPPLYID, DeceleratorInFo.SUPPLYNAME);
                             string newStr = "";
                             //添加期初记录
@@ -428,9 +431,9 @@ namespace Zenberex.VCS_SAAS.BLL.Common
         public string ImportExcelToTempProd(DataTable DtExeclInFo, ref DataTable dtErrorsCustomerInFo, int FLAG)
         {
             DataError.Columns.Add("Remarks");
-            XT_TEMPPRODUCTEntity _xtempprorctinfo = new XT_TEMPPRODUCTEntity();
             foreach (DataRow mydr in DtExeclInFo.Rows)
             {
+                XT_TEMPPRODUCTEntity _xtempprorctinfo = new XT_TEMPPRODUCTEntity();
                 try
                 {
                     if (DtExeclInFo.Columns.Contains("仓库"))
@@ -470,6 +473,7 @@ namespace Zenberex.VCS_SAAS.BLL.Common
                     if (BllProduct.GetTempProduct(_xtempprorctinfo.PRODCODE.Trim(), _xtempprorctinfo.WHID))
                     {
                         AddRemarks(_xtempprorctinfo.PRODCODE + "," + mydr["仓库"].ToString().Trim() + "由于同个仓库零件编码重复无法导入。", _xtempprorctinfo.PRODCODE, _xtempprorctinfo.PRODNAME, "7");
+                        DataError.Rows.Add(_xtempprorctinfo.PRODCODE + "," + mydr["仓库"].ToString().Trim() + "由于同个仓库零件编码重复无法导入。");
                         continue;
                     }
                     if (DtExeclInFo.Columns.Contains("旧编码"))
@@ -503,6 +507,7 @@ namespace Zenberex.VCS_SAAS.BLL.Common
                 catch (Exception ex)
                 {
                     AddRemarks(_xtempprorctinfo.PRODCODE + "由于：" + ex + "导入不成功！", _xtempprorctinfo.PRODCODE, _xtempprorctinfo.PRODNAME, "7");
+                    DataError.Rows.Add(_xtempprorctinfo.PRODCODE + "由于：" + ex + "导入不成功！");
                 }
             }
             if (DataError.Rows.Count > 0)
