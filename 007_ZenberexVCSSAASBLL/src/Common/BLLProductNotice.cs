@@ -49,7 +49,7 @@ namespace Zenberex.VCS_SAAS.BLL.Common
                 where b.rentid = {0}
                   and b.chainid = {1}
                 order by b.id desc))",LoginHelper.RentID,LoginHelper.ChainId);
-            DataTable _dt = page.GetDataObject(ref count, condition, 1, pageSize, "", "createdate desc", "", "", "").Tables[0];
+            DataTable _dt = page.GetDataObject(ref count, condition, pageIndex, pageSize, "", "createdate desc", "", "", "").Tables[0];
             return _dt;
         }
         #endregion
