@@ -305,6 +305,18 @@ namespace Zenberex.VCS_SAAS.BLL.ECommerce
             return res;
         }
 
+        private string Activity_delete(string id, DbTransaction objTransaction)
+        {
+            object[] parames = new object[4];
+
+            parames[1] = _c.ToInt(id);
+            parames[2] = _c.ToInt(LoginHelper.RentID);
+            parames[3] = _c.ToInt(LoginHelper.ChainId);
+
+            string message = string.Format("删除促销活动，操作时间：{0}，操作者：{1}", DateTime.Now, LoginHelper.UserId); //操作人
+            return (ODA.ExecuteNonQuery(objTransaction, "up_mk_activity_delete", message, "rMessage", parames)).ToString();
+        }
+
 
         /// <summary>
         /// 删除促销活动子表
@@ -466,6 +478,7 @@ namespace Zenberex.VCS_SAAS.BLL.ECommerce
                     {
                          msg = Activity_Insert(entity, dbTransaction);
                     }
+                    if (!msg.StartsWith("1")) throw new Exception(msg);
                     iMainId = _c.ToDecimal(msg.Substring(2, msg.Length - 2));
                 }
                 productEntity.MId = iMainId;
@@ -622,6 +635,7 @@ namespace Zenberex.VCS_SAAS.BLL.ECommerce
                     product.MId = id;
                     //促销子表
                     msg = ActivityProduct_Insert(product, transaction);
+                    if (!msg.StartsWith("1")) throw new Exception(msg);
                     //添加成功
                     if (msg.StartsWith("1"))
                     {
@@ -674,9 +688,11 @@ namespace Zenberex.VCS_SAAS.BLL.ECommerce
                 string msg = Activity_Edit(activity, dbTransaction);
 
                 //删除活动子表主键为mid的内容
-                ActivityProduct_Dele(_c.ToInt(product.MId), 0, _c.ToInt(activity.Flag), dbTransaction);
+                msg = ActivityProduct_Dele(_c.ToInt(product.MId), 0, _c.ToInt(activity.Flag), dbTransaction);
+                if (!msg.StartsWith("1")) throw new Exception(msg);
                 //更新活动子表
-                ActivityProduct_Insert(product, dbTransaction);
+                msg = ActivityProduct_Insert(product, dbTransaction);
+                if (!msg.StartsWith("1")) throw new Exception(msg);
                 //删除活动条件表主键为mid的内容
                 msg = ActivityCondition_Dele(mid, dbTransaction);
 
@@ -728,7 +744,7 @@ namespace Zenberex.VCS_SAAS.BLL.ECommerce
                     if (msg.StartsWith("1"))
                     {
                         //修改主表
-                        msg = Activity_delete(id.ToString());
+                        msg = Activity_delete(id.ToString(), dbTransaction);
                         dbTransaction.Commit();
                     }
                 }
