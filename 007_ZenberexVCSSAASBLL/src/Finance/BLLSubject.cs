@@ -379,6 +379,7 @@ namespace Zenberex.VCS_SAAS.BLL.Finance
                     flag = false;
                 }
             }
+            DbConnection conn = trans.Connection;
             if (flag)
             {
                 trans.Commit();
@@ -387,10 +388,10 @@ namespace Zenberex.VCS_SAAS.BLL.Finance
             {
                 trans.Rollback();
             }
-            if (trans.Connection != null)
+            if (conn != null)
             {
-                trans.Connection.Close();
-                trans.Connection.Dispose();
+                conn.Close();
+                conn.Dispose();
             }
             return strInsertLogDetail;
         }
@@ -445,6 +446,7 @@ namespace Zenberex.VCS_SAAS.BLL.Finance
                     flag = false;
                 }
             }
+            DbConnection conn = trans.Connection;
             if (flag)
             {
                 trans.Commit();
@@ -453,10 +455,10 @@ namespace Zenberex.VCS_SAAS.BLL.Finance
             {
                 trans.Rollback();
             }
-            if (trans.Connection != null)
+            if (conn != null)
             {
-                trans.Connection.Close();
-                trans.Connection.Dispose();
+                conn.Close();
+                conn.Dispose();
             }
             return strInsertLogDetail;
         }
