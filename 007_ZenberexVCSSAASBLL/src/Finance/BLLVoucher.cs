@@ -216,6 +216,7 @@ namespace Zenberex.VCS_SAAS.BLL.Finance
         public string SaveVoucher(Voucher voucher)
         {
             DbTransaction tran = BeginTrans();
+            DbConnection conn = tran.Connection;
             var flag = true;
             string rtn;
             object[] objParam = new object[10];
@@ -275,7 +276,14 @@ namespace Zenberex.VCS_SAAS.BLL.Finance
                 objParam[18] = refBill.Period;
 
                 operation = string.Format("自动生成凭证之新增凭证历史记录， 凭证ID[{0}]", voucher.ID);
-                rtn = _oracleDataAccess.ExecuteNonQuery(tran, "up_voucher_Insert", operation, "rMessage", objParam).ToString();
+                try
+                {
+                    rtn = _oracleDataAccess.ExecuteNonQuery(tran, "up_voucher_Insert", operation, "rMessage", objParam).ToString();
+                }
+                catch (Exception ex)
+                {
+                    rtn = "0:" + ex.Message;
+                }
                 if (rtn.StartsWith("0"))
                 {
                     flag = false;
@@ -312,7 +320,14 @@ namespace Zenberex.VCS_SAAS.BLL.Finance
                 objParam[21] = detail.Direction;
                 objParam[22] = "";
                 operation = string.Format("自动生成凭证之明细记录， 凭证ID[{0}]", voucher.ID);
-                rtn = _oracleDataAccess.ExecuteNonQuery(tran, "up_CWVoucherDetail_Insert", operation, "rMessage", objParam).ToString();
+                try
+                {
+                    rtn = _oracleDataAccess.ExecuteNonQuery(tran, "up_CWVoucherDetail_Insert", operation, "rMessage", objParam).ToString();
+                }
+                catch (Exception ex)
+                {
+                    rtn = "0:" + ex.Message;
+                }
                 if (rtn.StartsWith("0"))
                 {
                     flag = false;
@@ -326,10 +341,10 @@ namespace Zenberex.VCS_SAAS.BLL.Finance
             {
                 tran.Rollback();
             }
-            if (tran.Connection != null)
+            if (conn != null)
             {
-                tran.Connection.Close();
-                tran.Connection.Dispose();
+                conn.Close();
+                conn.Dispose();
             }
             return rtn;
         }
@@ -337,6 +352,7 @@ namespace Zenberex.VCS_SAAS.BLL.Finance
         public string EditVoucher(Voucher voucher)
         {
             DbTransaction tran = BeginTrans();
+            DbConnection conn = tran.Connection;
             var flag = true;
             string rtn;
             object[] objParam = new object[11];
@@ -420,10 +436,10 @@ namespace Zenberex.VCS_SAAS.BLL.Finance
             {
                 tran.Rollback();
             }
-            if (tran.Connection != null)
+            if (conn != null)
             {
-                tran.Connection.Close();
-                tran.Connection.Dispose();
+                conn.Close();
+                conn.Dispose();
             }
             return rtn;
         }
