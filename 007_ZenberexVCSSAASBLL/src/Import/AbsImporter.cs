@@ -144,20 +144,32 @@ namespace Zenberex.VCS_SAAS.BLL.Import
                              , t.iscompleted=1
                              , t.stepdesc='{0}'
                          where t.code='{1}' and t.rentid={2} and t.chainid={3}", "ErrorInfo_" + ex.Message.Replace("\"","").Replace("'", "''"), Code, RentId, ChainId);
-                ODA.ExecuteNonQuery(sql);
+                try
+                {
+                    ODA.ExecuteNonQuery(sql);
+                }
+                catch { }
             }
         }
 
         protected virtual bool Import()
         {
             StringBuilder sqlBuilder = new StringBuilder();
-            string sqlTemplate = GetSqlTemplate();
 
             HSSFSheet sheet = _workbook.GetSheet("Sheet1") as HSSFSheet;
 
-            OnSetImportMessage(sheet);
+            if (!OnSetImportMessage(sheet))
+            {
+                throw new Exception("文件中找不到名称为“sheet1”的表格");
+            }
+            if (Columns == null)
+            {
+                throw new Exception("文件内容为空或者文件模板格式错误！");
+            }
+            string sqlTemplate = GetSqlTemplate();
 
             int rowCount = 0;
+            bool flushed = false;
             int errCount = 0;
             List<string> brands=new List<string>();
             for (int i = sheet.FirstRowNum + 1; i <= sheet.LastRowNum; i++)
@@ -244,11 +256,12 @@ namespace Zenberex.VCS_SAAS.BLL.Import
                     OnUpImportMessage(rowCount);
                     rowCount = 0;
                     sqlBuilder.Length = 0;
+                    flushed = true;
 
                 }
             }
 
-            if (string.IsNullOrEmpty(sqlBuilder.ToString()))
+            if (string.IsNullOrEmpty(sqlBuilder.ToString()) && !flushed)
             {
                 throw new Exception("文件内容为空或者文件模板格式错误！");
             }
