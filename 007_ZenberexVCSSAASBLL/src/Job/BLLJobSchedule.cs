@@ -203,8 +203,7 @@ namespace Zenberex.VCS_SAAS.BLL.Job
             int totalRecordCount = 0;
             IPageDataHandle pageDataHandle = new DataHandleHelper();
             DataTable dt = new DataTable();
-            string strSql = "Select * From XT_JOBINFO where 1=1  "+strWhereCondition+"";
-            dt = oracleDataAccess.ExecuteDataSet(strSql).Tables[0];
+            dt = pageDataHandle.GetDataObject("XT_JOBINFO", ref totalRecordCount, PageIndex, strWhereCondition, SortField, SortDirectory, "获取作业信息表信息", pageSize);
             PageCount = totalRecordCount.ToString();
             return dt;
         }
