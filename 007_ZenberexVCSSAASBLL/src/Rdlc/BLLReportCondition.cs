@@ -41,7 +41,7 @@ namespace Zenberex.VCS_SAAS.BLL.Rdlc
             int intRecordCount = 0;
             IPageDataHandle pageHandle = new DataHandleHelper();
             DataTable dataTable = new DataTable();
-            dataTable =  oracleDataAccess.ExecuteDataSet("Select * From XT_JOBINFO where 1=1  "+strWhereCondition).Tables[0];
+            dataTable = pageHandle.GetDataObject("XT_JOBINFO", ref intRecordCount, PageIndex, strWhereCondition, SortField, SortDirectory, "", pageSize);
             PageCount = intRecordCount.ToString();
 
             return dataTable;
