@@ -93,6 +93,7 @@ namespace Zenberex.VCS_SAAS.BLL.Report
 			IPageDataHandle bll = new DataHandleHelper();
 			DataTable ds = new DataTable();
 			ds = bll.GetDataObject("v_getbandvalueinfo", out recordCount, PageIndex, strWhereCondition, SortField, SortDirectory, "",200);
+			PageCount = recordCount.ToString();
 			return ds;
 		}
 
