@@ -19,7 +19,7 @@ namespace Zenberex.VCS_SAAS.BLL.Report
             IPageDataHandle pageHandle = new DataHandleHelper();
             DataTable dataTable = new DataTable();
             DataSet dataSet = new DataSet();
-            dataSet = pageHandle.GetDataObject(ref PageCount, "v_repotrstylegetinfo", PageIndex, pageSize, strWhereCondition, SortField, SortDirectory, "", "");
+            dataSet = pageHandle.GetDataObject(ref intRecordCount, "v_repotrstylegetinfo", PageIndex, pageSize, strWhereCondition, SortField, SortDirectory, "", "");
             dataTable = dataSet.Tables[0];
             PageCount = intRecordCount;
             return dataTable;
