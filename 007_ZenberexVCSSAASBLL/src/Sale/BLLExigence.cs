@@ -202,7 +202,7 @@ namespace Zenberex.VCS_SAAS.BLL.Sale
             int pageSize, string strWhereCondition, string strAggregate, int rentId, int chainId, string Orderby)
         {
             object[] para = {
-                                null,intRecordCount,pageSize,
+                                null,intPageIndex,pageSize,
                                 rentId,chainId,beginDate,endDate,strAggregate,Orderby,strWhereCondition,
                                 null,null
                             };
