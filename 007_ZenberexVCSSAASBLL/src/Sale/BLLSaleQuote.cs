@@ -1043,7 +1043,7 @@ namespace Zenberex.VCS_SAAS.BLL.Sale
             try
             {
                 string docno, sql;
-                docno = paystate.Trim().Substring(4, paystate.Length - 4);
+                docno = paystate.Trim().Substring(4);
                 StringBuilder sb = new StringBuilder("begin ");
                 OracleParameter[] para = null;
 
