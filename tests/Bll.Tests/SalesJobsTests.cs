@@ -244,7 +244,7 @@ namespace Bll.Tests
             JournalEntry header = Call("up_salOnlineQuote_Insert_d");
             Assert.Equal(new object[] { "2", "3", 101m, 1001m, 80m, 2m }, new[] { header["p1"], header["p2"], header["p3"], header["p4"], header["p6"], header["p8"] });
             JournalEntry line = Call("up_salOnlinequotedetail_insert");
-            Assert.Equal(new object[] { 1m, 1001m, 70m, 1m }, new[] { line["p4"], line["p6"], line["p8"], line["p10"] });
+            Assert.Equal(new object[] { 1m, 1001m, 80m, 1m }, new[] { line["p4"], line["p6"], line["p8"], line["p10"] });
         }
     }
 }

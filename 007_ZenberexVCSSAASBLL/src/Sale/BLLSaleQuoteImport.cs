@@ -44,6 +44,7 @@ namespace Zenberex.VCS_SAAS.BLL.Sale
             // Stays "0" until a header insert succeeds; until then each row retries creating the
             // order header.
             string id = "0";
+            string strPriceColumn = null;
             foreach (DataRow dr in dtExeclInFo.Rows)
             {
                 try
@@ -71,12 +72,11 @@ namespace Zenberex.VCS_SAAS.BLL.Sale
                         // non-numeric id throws and that row fails.
                         string strWhere1 = " and (FLAG=1 or FLAG=0) and rentid=" + ToSqlNumber(rentId) + " and ChainID=" + ToSqlNumber(chainId) + " and id=" + ToSqlNumber(customerId);
                         DataTable dtCustomer = new BLL.Common.BLLCustomer().GetCustomerInFo(ref totalCount1, 1, strWhere1, "", "", "bas_customer", 14);
-                        string strPriceColumn;
                         if (dtCustomer.Rows.Count > 0)
                         {
                             SAL_ORDEREntity.CUSTOMERID = Convert.ToDecimal(dtCustomer.Rows[0]["id"].ToString());
                             // The customer's price level picks which price column of the stock row
-                            // is used for the header line.
+                            // is used for every line of the order.
                             strPriceColumn = new BLL.Common.BLLCustomer().GetPriceColumnNameByTypeId(_c.ToInt(dtCustomer.Rows[0]["PRICELEVELID"].ToString()));
                         }
                         else
@@ -151,10 +151,10 @@ namespace Zenberex.VCS_SAAS.BLL.Sale
                                 SAL_ORDERDETAILEntity.ID = Convert.ToDecimal(id);
                                 SAL_ORDERDETAILEntity.PRODID = Convert.ToDecimal(dtProd.Rows[0]["prodid"].ToString());
                                 SAL_ORDERDETAILEntity.WHID = dtProd.Rows[0]["WHID"].ToString();
-                                // Later lines use the CustomerPrice column instead of the
-                                // customer's price-level column.
-                                SAL_ORDERDETAILEntity.PRICE = Convert.ToDecimal(dtProd.Rows[0]["CustomerPrice"].ToString());
-                                SAL_ORDERDETAILEntity.ORPRICE = Convert.ToDecimal(dtProd.Rows[0]["CustomerPrice"].ToString());
+                                // Later lines use the same price-level column as the header
+                                // line.
+                                SAL_ORDERDETAILEntity.PRICE = Convert.ToDecimal(dtProd.Rows[0][strPriceColumn].ToString());
+                                SAL_ORDERDETAILEntity.ORPRICE = Convert.ToDecimal(dtProd.Rows[0][strPriceColumn].ToString());
                                 SAL_ORDERDETAILEntity.QTY = Convert.ToDecimal(dr["数量"].ToString());
                                 SAL_ORDERDETAILEntity.DISCOUNTRATE = 100;
                                 SAL_ORDERDETAILEntity.GUIDEID = "0";
