@@ -182,7 +182,7 @@ namespace Zenberex.VCS_SAAS.BLL.Sale
         {
             int intResultRowCount = 0;
             IPageDataHandle pageDataHandle = new DataHandleHelper();
-            DataSet dSet = pageDataHandle.GetDataObject(ref intResultRowCount, view, pageIndex, pageSize, strWhereCondition, sortField, sortDirectory, groupBy, "");
+            DataSet dSet = pageDataHandle.GetDataObject(ref intResultRowCount, view, pageIndex, pageSize, strWhereCondition, sortField, sortDirectory, "", groupBy);
             pageCount = intResultRowCount.ToString();
             return dSet;
 
