@@ -417,7 +417,7 @@ namespace Zenberex.VCS_SAAS.BLL.Sale
 		/// <returns></returns>
 		public string EditBatchCancelDisptch(string ids)
 		{
-			object[] parms = new object[] { null, _c.ToInt(ids), _c.ToInt(LoginHelper.UserId)
+			object[] parms = new object[] { null, ids, _c.ToInt(LoginHelper.UserId)
 										 , _c.ToInt(LoginHelper.RentID), _c.ToInt(LoginHelper.ChainId) };
 			return (_oracleDataAccess.ExecuteNonQuery("up_batchcancelDispatch_del", "销售急件取消的ID为'" + ids + "'信息。", "rMsg", parms)).ToString();
 		}
