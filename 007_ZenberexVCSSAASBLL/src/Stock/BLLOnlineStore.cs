@@ -215,11 +215,11 @@ where trunc(so_.signtime)=trunc(sysdate)
 and sl_.rentid={1}
 and  exists(
 select sd_.whid from stk_otherinoutdetail sd_ 
-join stk_otherinout so_ 
-on sd_.mid=so_.id 
-and sd_.rentid=so_.rentid 
-and sd_.chainid=so_.chainid 
-where sd_.whid=so_.storeid and so_.docno='{0}' and so_.rentid={1} and so_.chainid={2})", SqlQuote(docno), LoginHelper.RentID, LoginHelper.ChainId);
+join stk_otherinout oi_ 
+on sd_.mid=oi_.id 
+and sd_.rentid=oi_.rentid 
+and sd_.chainid=oi_.chainid 
+where sd_.whid=so_.storeid and oi_.docno='{0}' and oi_.rentid={1} and oi_.chainid={2})", SqlQuote(docno), LoginHelper.RentID, LoginHelper.ChainId);
 
 
                 }
