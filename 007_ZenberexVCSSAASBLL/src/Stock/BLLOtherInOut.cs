@@ -48,7 +48,7 @@ namespace Zenberex.VCS_SAAS.BLL.Stock
         public DataTable GetOtherInOutInFo(ref string pageCount, int pageIndex, string strWhereCondition, string sortField, string sortDirectory, int pageSize)
         {
             var total = 0;
-            IPageDataHandle dataHandleHelper = new DataHandleHelper();
+            IPageDataHandle dataHandleHelper = _dataHandleHelper;
             var dataTable = dataHandleHelper.GetDataObject("v_GetOtherInOutInfo", ref total, pageIndex, strWhereCondition, sortField, sortDirectory, "获取其他出库信息", pageSize);
             pageCount = total.ToString();
             return dataTable;
@@ -451,7 +451,7 @@ namespace Zenberex.VCS_SAAS.BLL.Stock
         /// <returns></returns>
         public DataTable GetOutBrowseTable(STK_QueryEntiy queryEntiy, ref int pageCount)
         {
-            IPageDataHandle dataHandleHelper = new DataHandleHelper();
+            IPageDataHandle dataHandleHelper = _dataHandleHelper;
             queryEntiy.StrWhere += string.Format(" AND RENTID={0} AND CHAINID={1}", LoginHelper.RentID._c().ToInt(), LoginHelper.ChainId._c().ToInt());
             var dataTable = dataHandleHelper.GetDataObject("v_stkolineoutlog", ref pageCount, queryEntiy.PageIndex, queryEntiy.StrWhere, queryEntiy.SortField, queryEntiy.SortDirectory, "查询出库跟踪日志", queryEntiy.PageSize);
             return dataTable;
