@@ -216,7 +216,7 @@ namespace Zenberex.VCS_SAAS.BLL.WeiXin
             {
                 return table;
             }
-            string str = string.Format("select bus.code,bus.userid,bus.rentid,bus.chainid,bus.password,bus.username,bus.lastlogindate,bvn.name as Vname \r\n          from bas_users bus left join bas_version bvn on bus.rentid=bvn.id where bus.openid=:userid and rownum=1", new object[0]);
+            string str = string.Format("select bus.code,bus.userid,bus.rentid,bus.chainid,bus.password,bus.username,bus.lastlogindate,bvn.name as Vname \r\n          from bas_users bus left join bas_version bvn on bus.rentid=bvn.id where bus.userid=:userid and rownum=1", new object[0]);
             OracleParameter parameter = new OracleParameter(":userid", userid);
             DataSet set = this.oracleDataAccess.ExecuteDataSet(str, new OracleParameter[] { parameter });
             if (((set != null) && (set.Tables.Count > 0)) && (set.Tables[0].Rows.Count > 0))
@@ -240,7 +240,7 @@ namespace Zenberex.VCS_SAAS.BLL.WeiXin
 
         public string GetUserSmsCode(int rentId, int chainId, string userCode)
         {
-            string str = string.Format("select vccode from (select vccode from XT_validcode where userno=:userno and rentid={0} and chainid={1} and vctype='sms_code' and isused=0 and round(to_number(sysdate-createtime)*24*60)<30 order by createdate desc) t where rownum=1", rentId, chainId);
+            string str = string.Format("select vccode from (select vccode from XT_validcode where userno=:userno and rentid={0} and chainid={1} and vctype='sms_code' and isused=0 and round(to_number(sysdate-createdate)*24*60)<30 order by createdate desc) t where rownum=1", rentId, chainId);
             OracleParameter parameter = new OracleParameter(":userno", userCode);
             return TypeConverter.ObjectToStr(this.oracleDataAccess.ExecuteScalar(str, new OracleParameter[] { parameter }));
         }
@@ -259,7 +259,7 @@ namespace Zenberex.VCS_SAAS.BLL.WeiXin
         public bool IsBindWXByUserCode(string userCode)
         {
             bool num;
-            string str = string.Format("select count(1) from bas_users where code=:code and openid is not null and openid<>''", new object[0]);
+            string str = string.Format("select count(1) from bas_users where code=:code and openid is not null", new object[0]);
             OracleParameter parameter = new OracleParameter(":code", userCode);
             if (TypeConverter.ObjectToInt(this.oracleDataAccess.ExecuteScalar(str, new OracleParameter[] { parameter })) > 0)
             {
