@@ -21,7 +21,11 @@ namespace Zenberex.VCS_SAAS.Common
                 byte[] b = System.Text.Encoding.Unicode.GetBytes(c, i, 1);
                 if (b.Length == 2)
                 {
-                    if (b[1] == (byte)0)
+                    if (b[1] == (byte)0 && b[0] == 32)
+                    {
+                        c[i] = (char)12288;
+                    }
+                    else if (b[1] == (byte)0 && b[0] > 32 && b[0] < 127)
                     {
                         b[0] = (byte)(b[0] - 32);
                         b[1] = 255;
@@ -103,7 +107,7 @@ namespace Zenberex.VCS_SAAS.Common
         public static int GetStringCount(string[] stringArray, string findString)
         {
             int findStringCount = -1;
-            string tempAllString = GetArrayString(stringArray);
+            string tempAllString = GetArrayString(stringArray) ?? string.Empty;
             string tempString = tempAllString;
             while (!(tempString.IndexOf(findString, StringComparison.OrdinalIgnoreCase) < 0))
             {
@@ -172,7 +176,7 @@ namespace Zenberex.VCS_SAAS.Common
             //小数点在最前或最后 视为非小数
             if (i == 0 || i == value.Length - 1) return false;
             //判断整数部分和小数部分
-            if (IsInteger(value.Substring(0, i))) return IsInteger(value.Substring(i + 1));
+            if (!value.StartsWith("-") && IsInteger(value.Substring(0, i))) return !value.Substring(i + 1).StartsWith("-") && IsInteger(value.Substring(i + 1));
             return false;
 
         }
@@ -218,7 +222,7 @@ namespace Zenberex.VCS_SAAS.Common
             }
             else
             {
-                value = value.Replace("'", "\\\"");
+                value = value.Replace("\"", "\\\"");
             }
             return value;
         }
@@ -287,7 +291,7 @@ namespace Zenberex.VCS_SAAS.Common
         {
             string whereString = string.Empty;
             // 像这样的 YYYY-MM-DD 格式，执行上需要转换
-            bool autoAppendTime = beginDateValue.IndexOf(":", StringComparison.OrdinalIgnoreCase) < 0;
+            bool autoAppendTime = (beginDateValue ?? endDateValue ?? string.Empty).IndexOf(":", StringComparison.OrdinalIgnoreCase) < 0;
             string beginDate = autoAppendTime ? string.Format("{0} 00:00:00", beginDateValue) : beginDateValue;
             string endDate = autoAppendTime ? string.Format("{0} 23:59:59", endDateValue) : endDateValue;
             beginDate = GetOracleDate(beginDate);
