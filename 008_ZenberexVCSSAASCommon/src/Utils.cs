@@ -160,12 +160,12 @@ namespace Zenberex.VCS_SAAS.Common
             HttpWebRequest req = (HttpWebRequest)WebRequest.Create(url);
             req.Method = reqMethod.ToUpper();
             req.ContentType = "application/x-www-form-urlencoded";
-            req.ContentLength = buff.Length;
             req.Timeout = 20000;
             System.IO.Stream reqStream;
             // The body is written only for POST with non-empty data.
             if ("POST".Equals(reqMethod, StringComparison.OrdinalIgnoreCase) && !string.IsNullOrEmpty(postData) && buff.Length > 0)
             {
+                req.ContentLength = buff.Length;
                 reqStream = req.GetRequestStream();
                 reqStream.Write(buff, 0, buff.Length);
                 reqStream.Close();
@@ -254,7 +254,7 @@ namespace Zenberex.VCS_SAAS.Common
         public static bool IsMobileNumber(string tel)
         {
             // Matches 11-character strings that start with 1. A null tel throws.
-            Regex objReg = new Regex(@"^1[3|5|7|8|][0-9]{9}$");//验证手机号
+            Regex objReg = new Regex(@"^1[3-9][0-9]{9}$");//验证手机号
             return objReg.IsMatch(tel);
         }
 
@@ -313,7 +313,11 @@ namespace Zenberex.VCS_SAAS.Common
 
                 MemoryStream ms = new MemoryStream(arr);
 
-                var bmp = new Bitmap(ms);
+                Bitmap bmp;
+                using (var src = new Bitmap(ms))
+                {
+                    bmp = new Bitmap(src);
+                }
                 ms.Close();
 
                 return bmp;
