@@ -371,6 +371,10 @@ namespace Zenberex.VCS_SAAS.BLL.Account
                     entity.CHAINID = Jd.Util._c.ToInt(LoginHelper.ChainId);
 
                     string temp = InsertAccReceiveeByImp(entity);
+                    if (!temp.StartsWith("1"))
+                    {
+                        AddRemarks(entity.CUSTOMERCODE + "由于：" + temp + "导入不成功！");
+                    }
 
 
                    
