@@ -71,6 +71,25 @@ namespace Bll.Tests
         }
 
         [Fact]
+        public void Imports_RecordARowTheProcedureRefuses()
+        {
+            Declare("up_IsHave_ValidateName", "rs_out", ArgDirection.RefCursor, 4);
+            StandInDb.PutRows("up_IsHave_ValidateName", Table("ID", "31"));
+            Declare("UP_AccPayAbleByImp_INSERT", "rMessage", ArgDirection.Out, 7);
+            Declare("UP_AccReceiveByImp_INSERT", "rMessage", ArgDirection.Out, 10);
+            StandInDb.PutMessage("UP_AccPayAbleByImp_INSERT", "0:单据已存在");
+            StandInDb.PutMessage("UP_AccReceiveByImp_INSERT", "0:单据已存在");
+            var payable = new BLLAccPayAble();
+            var receivable = new BLLAccReceive();
+
+            Assert.Equal("0", payable.ImportAccountPayReceive(Table("供应商编码,供应商名称,应付金额,备注", "V031", "博世供应", "800", "期初"), 2));
+            Assert.Equal("0", receivable.ImportAccountReceive(Table("客户编码,客户名称,应收金额,备注", "C001", "华通汽修", "1500", "期初"), 1));
+
+            Assert.Equal(new[] { "V031由于：0:单据已存在导入不成功！" }, Remarks(payable.DataError));
+            Assert.Equal(new[] { "C001由于：0:单据已存在导入不成功！" }, Remarks(receivable.DataError));
+        }
+
+        [Fact]
         public void IouMerge_BillIdAndMergedIdsOnlyForNumericIds()
         {
             var bll = new BLLDeal();

@@ -154,6 +154,22 @@ namespace Bll.Tests
         }
 
         [Fact]
+        public void NewActivityIsNotKeptWhenItsProductIsRefused()
+        {
+            Declare("UP_MK_ACTIVITY_INSERT", "rMessage", 10);
+            Declare("UP_MK_ACTIVITYPRODUCT_INSERT", "rMessage", 10);
+            Declare("up_mk_activitycondition_insert", "rMessage", 12);
+            StandInDb.PutMessage("UP_MK_ACTIVITY_INSERT", "1:41");
+            StandInDb.PutMessage("UP_MK_ACTIVITYPRODUCT_INSERT", "0:配件已参加其他活动");
+            var conditions = new List<Mk_ActivityConditionEntity> { new Mk_ActivityConditionEntity { ReachAmt = "100", ReduceAmt = "10", TypeId = "2" } };
+
+            string result = new MK_ActivityBLL().AddActivity(new Mk_ActivityEntity { Name = "秒杀", Flag = "1", IsCoupOn = "0" }, new Mk_ActivityProductEntity { ProdId = "1001", Flag = "1" }, conditions);
+
+            Assert.Equal("0:配件已参加其他活动", result);
+            Assert.Empty(StandInDb.Journal);
+        }
+
+        [Fact]
         public void WeChatOpenIdIsBoundToTheUserFoundByCode()
         {
             StandInDb.PutRows("bas_users", Table("code,userid,rentid,chainid,username", new object[] { "U01", 5, 2, 3, "张三" }));

@@ -132,7 +132,7 @@ namespace Bll.Tests
             Declare("up_Dictionary_Insert", "rMessage", ArgDirection.Out, 17);
             Declare("up_Customer_Insert", "rmessage", ArgDirection.Out, 74);
             StandInDb.PutMessage("up_Dictionary_Insert", "1:77");
-            DataTable rows = Table("编码,名称,运输方式,账期", new object[] { "", "无编码客户", "", "" }, new object[] { "C001", "张三 汽修", "物流", "30" });
+            DataTable rows = Table("编码,名称,运输方式,账期,价格级别", new object[] { "", "无编码客户", "", "", "" }, new object[] { "C001", "张三 汽修", "物流", "30", "三包价" });
             DataTable errors = null;
 
             string result = new BLLCustomerImport().ImportExcelToDataBase(rows, ref errors, 1);
@@ -142,7 +142,7 @@ namespace Bll.Tests
             JournalEntry mode = Call("up_Dictionary_Insert");
             Assert.Equal(new object[] { "物流", 9m }, new[] { mode["p1"], mode["p6"] });
             JournalEntry customer = Call("up_Customer_Insert");
-            Assert.Equal(new object[] { "C001", "张三汽修", 77m, 1, "-", "30" }, new[] { customer["p3"], customer["p4"], customer["p6"], customer["p13"], customer["p57"], customer["p58"] });
+            Assert.Equal(new object[] { "C001", "张三汽修", 77m, 8, 1, "-", "30" }, new[] { customer["p3"], customer["p4"], customer["p6"], customer["p7"], customer["p13"], customer["p57"], customer["p58"] });
         }
 
         [Fact]
