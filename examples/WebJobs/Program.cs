@@ -1,6 +1,6 @@
 // WebJobs: a short example of the web back end (007) at work. It signs in as a login page would, then runs a few jobs
 // through the business layer's own classes against the Oracle stand-in (stubs/OracleStandIn, named in App.config):
-// W1 brands, W3/W13 a product Excel import (products.xls beside the program), W6 a sales order with its line in one
+// brands, a product Excel import (products.xls beside the program), a sales order with its line in one
 // transaction. Each job starts on a fresh stand-in, declares the procedures it calls, and prints its result and the
 // stand-in's journal of the commands run, with their values.
 using System;
@@ -28,10 +28,10 @@ namespace WebJobs
             return SalesOrder() ? 0 : 1;
         }
 
-        // W1: add a brand, then list the brands page by page (BAS_BRAND holds the rows put in below).
+        // Add a brand, then list the brands page by page (BAS_BRAND holds the rows put in below).
         private static void Brands()
         {
-            Job("W1 品牌：新增并列出");
+            Job("品牌：新增并列出");
             StandInDb.DeclareProcedure("up_basbrand_insert", ("rMessage", ArgDirection.Out), ("vRentId", ArgDirection.In),
                 ("vChainId", ArgDirection.In), ("vName", ArgDirection.In), ("vImgAdd", ArgDirection.In));
             var rows = new DataTable();
@@ -49,11 +49,11 @@ namespace WebJobs
             Journal();
         }
 
-        // W3/W13: the product importer reads the .xls (NPOI), stages its rows in imp_product and runs up_imp_product,
+        // The product importer reads the .xls (NPOI), stages its rows in imp_product and runs up_imp_product,
         // on its own thread as the upload page starts it; the page then polls for the outcome.
         private static void ProductImport()
         {
-            Job("W3/W13 配件资料 Excel 导入（products.xls）");
+            Job("配件资料 Excel 导入（products.xls）");
             StandInDb.DeclareProcedure("up_imp_product", ("rMessage", ArgDirection.Out), ("vRentId", ArgDirection.In),
                 ("vChainId", ArgDirection.In), ("vCode", ArgDirection.In), ("vUserId", ArgDirection.In));
             ProductImporter importer;
@@ -70,11 +70,11 @@ namespace WebJobs
             Journal();
         }
 
-        // W6: the sales cart's EPC order: header (up_SalOrder_Insert_D, its "1:<id>" answer gives the order id) and its
+        // The sales cart's EPC order: header (up_SalOrder_Insert_D, its "1:<id>" answer gives the order id) and its
         // line (up_salorderdetailepc_insert, the id in IN OUT v_mid) in one transaction, committed when both answer "1...".
         private static bool SalesOrder()
         {
-            Job("W6 销售手推车：主表与明细同一事务保存");
+            Job("销售手推车：主表与明细同一事务保存");
             StandInDb.DeclareProcedure("up_SalOrder_Insert_D", Args(("rMessage", ArgDirection.Out), 36));
             StandInDb.DeclareProcedure("up_salorderdetailepc_insert", Args(("v_mid", ArgDirection.InOut), 24));
             var master = new SAL_ORDEREntity { CUSTOMERID = 101, EMPID = "5", PAYMENTID = "1", TAXTYPE = "0", REMARKS = "示例订单", SubSendFlag = "0" };

@@ -36,7 +36,7 @@ namespace BarCode.Tests
     }
 
     /// <summary>
-    /// D3: a bill's label form, opened as the token start opens it (bill id, type, online styles), against the SOA
+    /// A bill's label form, opened as the token start opens it (bill id, type, online styles), against the SOA
     /// stand-in; the labels show in the Stimulsoft stand-in's print output, the print marks in the stand-in's data.
     /// </summary>
     public class LabelJobsTests : LabelTestBase

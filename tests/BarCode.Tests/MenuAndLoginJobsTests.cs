@@ -54,8 +54,8 @@ namespace BarCode.Tests
     }
 
     /// <summary>
-    /// D1 (log in, the user's chains, switching the chain), D2 (token start), D6 (an error in Main is shown and
-    /// sent to the server log), against the SOA stand-in.
+    /// Log in (the user's chains, switching the chain), the token start, an error in Main (shown and sent to the
+    /// server log), against the SOA stand-in.
     /// </summary>
     public class MenuAndLoginJobsTests : IClassFixture<SoaStandInFixture>
     {

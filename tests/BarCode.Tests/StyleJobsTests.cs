@@ -12,8 +12,8 @@ using Xunit;
 namespace BarCode.Tests
 {
     /// <summary>
-    /// D4 (six arguments: a document printed with its server template) and D5 (the bill type's template list:
-    /// add, edit, rename and printer, copy, set default, delete, print), against the SOA stand-in; printing
+    /// Six arguments (a document printed with its server template) and the bill type's template list
+    /// (add, edit, rename and printer, copy, set default, delete, print), against the SOA stand-in; printing
     /// shows in the Stimulsoft stand-in's print-out file.
     /// </summary>
     public class StyleJobsTests : IClassFixture<SoaStandInFixture>, IDisposable

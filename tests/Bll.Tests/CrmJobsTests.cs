@@ -21,7 +21,7 @@ using Zenberex.VCS_SAAS.Entity.ECommerce;
 
 namespace Bll.Tests
 {
-    /// <summary>W14: CRM, KPI, members, points portal, e-commerce, OA, notices, online sale, system pages, WeChat binding.</summary>
+    /// <summary>CRM, KPI, members, points portal, e-commerce, OA, notices, online sale, system pages, WeChat binding.</summary>
     public class CrmJobsTests : BllTestBase
     {
 

@@ -8,7 +8,7 @@ using Zenberex.VCS_SAAS.Entity;
 
 namespace Bll.Tests
 {
-    /// <summary>W2 customers and vendors (Common/BLLCustomer).</summary>
+    /// <summary>Customers and vendors (Common/BLLCustomer).</summary>
     public class CustomersJobsTests : BllTestBase
     {
         [Fact]

@@ -10,7 +10,7 @@ using Zenberex.VCS_SAAS.Entity.Finance;
 
 namespace Bll.Tests
 {
-    /// <summary>W10 finance: vouchers, subjects, periods, fixed assets.</summary>
+    /// <summary>Finance: vouchers, subjects, periods, fixed assets.</summary>
     public class FinanceJobsTests : BllTestBase
     {
         [Fact]

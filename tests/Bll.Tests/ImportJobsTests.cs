@@ -14,7 +14,7 @@ using Zenberex.VCS_SAAS.Common;
 
 namespace Bll.Tests
 {
-    /// <summary>W13 Excel imports: the NPOI importers (Import/), the staging-row fixes (BLLImport) and the Common importers.</summary>
+    /// <summary>Excel imports: the NPOI importers (Import/), the staging-row fixes (BLLImport) and the Common importers.</summary>
     public class ImportJobsTests : BllTestBase
     {
         [Fact]

@@ -11,7 +11,7 @@ using Zenberex.VCS_SAAS.BLL.Rdlc;
 
 namespace Bll.Tests
 {
-    /// <summary>W16: scheduled jobs, report configuration and print templates.</summary>
+    /// <summary>Scheduled jobs, report configuration and print templates.</summary>
     public class JobsAndTemplatesTests : BllTestBase
     {
 

@@ -14,7 +14,7 @@ using Zenberex.VCS_SAAS.Common;
 
 namespace Bll.Tests
 {
-    /// <summary>W17: mail, image upload and delete, cache; the delivery-mode setting.</summary>
+    /// <summary>Mail, image upload and delete, cache; the delivery-mode setting.</summary>
     public class MailUploadCacheTests : BllTestBase
     {
         public MailUploadCacheTests()

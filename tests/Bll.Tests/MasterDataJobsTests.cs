@@ -10,7 +10,7 @@ using Zenberex.VCS_SAAS.Entity;
 
 namespace Bll.Tests
 {
-    /// <summary>W1 master data: brands, warehouses, flow levels, areas (Common/).</summary>
+    /// <summary>Master data: brands, warehouses, flow levels, areas (Common/).</summary>
     public class MasterDataJobsTests : BllTestBase
     {
         [Fact]

@@ -7,7 +7,7 @@ using Zenberex.VCS_SAAS.Entity;
 
 namespace Bll.Tests
 {
-    /// <summary>W3 products: car-name tree, code checks, product groups, packages.</summary>
+    /// <summary>Products: car-name tree, code checks, product groups, packages.</summary>
     public class ProductsJobsTests : BllTestBase
     {
         [Fact]

@@ -8,7 +8,7 @@ using Zenberex.VCS_SAAS.Entity;
 
 namespace Bll.Tests
 {
-    /// <summary>W11 repair shop and its reports.</summary>
+    /// <summary>Repair shop and its reports.</summary>
     public class RepairJobsTests : BllTestBase
     {
         [Fact]

@@ -8,7 +8,7 @@ using Zenberex.VCS_SAAS.BLL.STIR;
 
 namespace Bll.Tests
 {
-    /// <summary>W12 reports, with the day summary over all chains and amounts in Chinese capitals.</summary>
+    /// <summary>Reports, with the day summary over all chains and amounts in Chinese capitals.</summary>
     public class ReportJobsTests : BllTestBase
     {
         [Fact]

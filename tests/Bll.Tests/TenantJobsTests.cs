@@ -10,7 +10,7 @@ using Zenberex.VCS_SAAS.Entity;
 
 namespace Bll.Tests
 {
-    /// <summary>W5: tenants, chains and their settings.</summary>
+    /// <summary>Tenants, chains and their settings.</summary>
     public class TenantJobsTests : BllTestBase
     {
         public TenantJobsTests()

@@ -13,7 +13,7 @@ using Zenberex.VCS_SAAS.Entity;
 
 namespace Bll.Tests
 {
-    /// <summary>W4: users, roles, rights, menus and the permission check.</summary>
+    /// <summary>Users, roles, rights, menus and the permission check.</summary>
     public class UsersJobsTests : BllTestBase
     {
         public UsersJobsTests()

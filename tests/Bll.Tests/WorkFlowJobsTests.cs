@@ -11,7 +11,7 @@ using Zenberex.VCS_SAAS.BLL.WorkFlow;
 
 namespace Bll.Tests
 {
-    /// <summary>W15: work flow.</summary>
+    /// <summary>Work flow.</summary>
     public class WorkFlowJobsTests : BllTestBase
     {
 

@@ -17,7 +17,7 @@ using Zenberex.VCS_SAAS.Common;
 
 namespace Common.Tests
 {
-    /// <summary>W18: the Excel export written to the response, and the HTTP post helpers against a server on 127.0.0.1.</summary>
+    /// <summary>The Excel export written to the response, and the HTTP post helpers against a server on 127.0.0.1.</summary>
     public class ExportAndPostTests
     {
         private static int FreePort()
