@@ -1,4 +1,4 @@
-// WebJobs: a short example of the web back end (007) at work. It signs in as a login page would, then runs a few jobs
+// WebJobs: a short example of the web back end (Zenberex.VCS_SAAS.BLL) at work. It signs in as a login page would, then runs a few jobs
 // through the business layer's own classes against the Oracle stand-in (stubs/OracleStandIn, named in App.config):
 // brands, a product Excel import (products.xls beside the program), a sales order with its line in one
 // transaction. Each job starts on a fresh stand-in, declares the procedures it calls, and prints its result and the

@@ -1,5 +1,5 @@
 // Small working replacement of the BeIT.MemCached client for this project: no package registry serves it.
-// It has only what 008's RemoteCacheProvider calls and speaks the memcached text protocol over TCP
+// It has only what Zenberex.VCS_SAAS.Common's RemoteCacheProvider calls and speaks the memcached text protocol over TCP
 // (set / get / delete / flush_all). Strings travel as UTF-8 (flags 0), other values through BinaryFormatter (flags 1).
 // A server that cannot be reached reads as a cache miss.
 using System;

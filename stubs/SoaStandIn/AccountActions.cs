@@ -76,7 +76,7 @@ namespace SoaStandIn
             return SoaService.Ok("", "companyid", _c.ToInt(chain.Rows[0]["companyid"]), "sld", _c.IfNull(chain.Rows[0]["sld"]));
         }
 
-        /// <summary>Where a tenant's ERP lives (the 004 factory asks this for a given storage id).</summary>
+        /// <summary>Where a tenant's ERP lives (the BelreMex.Service.Utils factory asks this for a given storage id).</summary>
         private ResponsePacket DetailSoa(RequestPacket request)
         {
             DataTable chain = Store.Query("SELECT rentid, min(chainid) AS chainid FROM chain WHERE rentid = @rent GROUP BY rentid",

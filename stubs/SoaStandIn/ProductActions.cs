@@ -1,5 +1,5 @@
 // A small working replacement of the ERP's SOA services for this project (the real servers can't be had):
-// the lookups behind the search boxes (parts, suggestions, brands) and the brand import of 007's importers.
+// the lookups behind the search boxes (parts, suggestions, brands) and the brand import of Zenberex.VCS_SAAS.BLL's importers.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,5 @@
 // A small working replacement of the ERP's SOA services for this project (the real servers can't be had):
-// a WCF host on 127.0.0.1 serving the 006 contract ISOADataGeter at the DataCenter, ERP and EPC addresses,
+// a WCF host on 127.0.0.1 serving the contract ISOADataGeter (Zenberex.BelreMex.Contract) at the DataCenter, ERP and EPC addresses,
 // answering every action the program sends from its own seeded data (see seed.sql and the *Actions files).
 using System;
 using System.Collections.Generic;

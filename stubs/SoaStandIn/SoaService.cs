@@ -1,5 +1,5 @@
 // A small working replacement of the ERP's SOA services for this project (the real servers can't be had):
-// the one entrance. It checks the token and the signature the way 004's SignHelper does (when the config's
+// the one entrance. It checks the token and the signature the way BelreMex.Service.Utils's SignHelper does (when the config's
 // if_token_verify / if_sign_verify are 1), then hands the request to the handler of its action.
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 // Plain stand-in of the Stimulsoft engine for this project (no renderer here; it prints by writing
-// rows to a text file). 002/003 only import these namespaces; a namespace shows in an assembly only
+// rows to a text file). BarCode/Client.QPY only import these namespaces; a namespace shows in an assembly only
 // through a type, hence one empty internal class in each.
 namespace Stimulsoft.Report.Components
 {

@@ -4,7 +4,7 @@ using Xunit;
 namespace BarCode.Tests
 {
     /// <summary>
-    /// The positional start arguments become the keys of 003's forms; the tenant comes from the config (Rent).
+    /// The positional start arguments become the keys of Client.QPY's forms; the tenant comes from the config (Rent).
     /// </summary>
     public class StartArgsTests
     {

@@ -1,4 +1,4 @@
-// Namespaces that the 003 files import but take no type from. A namespace shows in an assembly only
+// Namespaces that the Client.QPY files import but take no type from. A namespace shows in an assembly only
 // through a type, hence one empty internal class in each.
 namespace Client.QPY.AppModel { internal static class NamespaceMarker { } }
 namespace Client.QPY.DAL { internal static class NamespaceMarker { } }

@@ -7,12 +7,12 @@ using XFrame.Util;
 namespace BarCode
 {
     /// <summary>
-    /// 打印相关操作：即 003 的 Client.QPY.BLL.BLLPrint
+    /// 打印相关操作：即 Client.QPY 的 Client.QPY.BLL.BLLPrint
     /// </summary>
     public class BLLPrint : Client.QPY.BLL.BLLPrint
     {
         /// <summary>
-        /// 002 的窗体以 002 的登录(AppUtil.Current*)为准；003 的打印调用读 Client.QPY.AppUtil，取同样的值
+        /// BarCode 的窗体以 BarCode 的登录(AppUtil.Current*)为准；Client.QPY 的打印调用读 Client.QPY.AppUtil，取同样的值
         /// </summary>
         public BLLPrint()
         {
@@ -30,7 +30,7 @@ namespace BarCode
     }
 
     /// <summary>
-    /// 打印样式管理(6 个参数且第 4 个为 edit，或 9 个参数)：003 的样式列表
+    /// 打印样式管理(6 个参数且第 4 个为 edit，或 9 个参数)：Client.QPY 的样式列表
     /// </summary>
     public class StyleList : Client.QPY.Forms.StyleList
     {
@@ -52,7 +52,7 @@ namespace BarCode
     }
 
     /// <summary>
-    /// 打印单据(6 个参数，第 4 个为样式id)：003 的打印窗体，打开前先以 token 登录
+    /// 打印单据(6 个参数，第 4 个为样式id)：Client.QPY 的打印窗体，打开前先以 token 登录
     /// </summary>
     public class PrintBill : Client.QPY.Forms.PrintBill
     {
@@ -77,7 +77,7 @@ namespace BarCode
     }
 
     /// <summary>
-    /// 按位置传入的启动参数转为 003 窗体的参数(FrmArgs)
+    /// 按位置传入的启动参数转为 Client.QPY 窗体的参数(FrmArgs)
     /// </summary>
     public static class StartArgs
     {
@@ -119,7 +119,7 @@ namespace BarCode
         }
 
         /// <summary>
-        /// 以 token 登录(同 002 的 PrintBill)：当前租户、用户、服务地址取 token 的，租户也交给 003 的窗体参数
+        /// 以 token 登录(同 BarCode 的 PrintBill)：当前租户、用户、服务地址取 token 的，租户也交给 Client.QPY 的窗体参数
         /// </summary>
         public static void TokenLogin(FrmArgs args)
         {

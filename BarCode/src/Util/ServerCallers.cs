@@ -1,7 +1,7 @@
 namespace BarCode.Util
 {
     /// <summary>
-    /// 汽配云(ERP)服务呼叫器：即 003 的 Client.QPY.BelreMexERPServerCaller
+    /// 汽配云(ERP)服务呼叫器：即 Client.QPY 的 Client.QPY.BelreMexERPServerCaller
     /// </summary>
     public class BelreMexERPServerCaller : Client.QPY.BelreMexERPServerCaller
     {
@@ -11,7 +11,7 @@ namespace BarCode.Util
     }
 
     /// <summary>
-    /// 数据中心服务呼叫器：即 003 的 Client.QPY.DataCenterServerCaller
+    /// 数据中心服务呼叫器：即 Client.QPY 的 Client.QPY.DataCenterServerCaller
     /// </summary>
     public class DataCenterServerCaller : Client.QPY.DataCenterServerCaller
     {
