@@ -304,30 +304,14 @@ namespace Zenberex.VCS_SAAS.BLL.Common
 
         private static string SqlQuote(string value)
         {
-            return "'" + (value ?? string.Empty).Replace("'", "''") + "'";
+            return "'" + value.ConvertQuotation() + "'";
         }
 
         private static string JsonEscape(object value)
         {
-            StringBuilder sb = new StringBuilder();
-            foreach (char c in Convert.ToString(value))
-            {
-                switch (c)
-                {
-                    case '"': sb.Append("\\\""); break;
-                    case '\\': sb.Append("\\\\"); break;
-                    case '\n': sb.Append("\\n"); break;
-                    case '\r': sb.Append("\\r"); break;
-                    case '\t': sb.Append("\\t"); break;
-                    default:
-                        if (c < ' ')
-                            sb.AppendFormat("\\u{0:x4}", (int)c);
-                        else
-                            sb.Append(c);
-                        break;
-                }
-            }
-            return sb.ToString();
+            // JSON 字符串字面量去掉两端的引号
+            string quoted = Newtonsoft.Json.JsonConvert.ToString(Convert.ToString(value));
+            return quoted.Substring(1, quoted.Length - 2);
         }
     }
 

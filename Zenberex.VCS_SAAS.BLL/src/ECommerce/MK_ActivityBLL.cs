@@ -294,15 +294,7 @@ namespace Zenberex.VCS_SAAS.BLL.ECommerce
         /// <returns></returns>
         public string Activity_delete(string id)
         {
-            object[] parames = new object[4];
-
-            parames[1] = _c.ToInt(id);
-            parames[2] = _c.ToInt(LoginHelper.RentID);
-            parames[3] = _c.ToInt(LoginHelper.ChainId);
-
-            string message = string.Format("删除促销活动子表，操作时间：{0}，操作者：{1}", DateTime.Now, LoginHelper.UserId); //操作人
-            string res = (ODA.ExecuteNonQuery("up_mk_activity_delete", message, "rMessage", parames)).ToString();
-            return res;
+            return Activity_delete(id, null);
         }
 
         private string Activity_delete(string id, DbTransaction objTransaction)
@@ -313,8 +305,9 @@ namespace Zenberex.VCS_SAAS.BLL.ECommerce
             parames[2] = _c.ToInt(LoginHelper.RentID);
             parames[3] = _c.ToInt(LoginHelper.ChainId);
 
-            string message = string.Format("删除促销活动，操作时间：{0}，操作者：{1}", DateTime.Now, LoginHelper.UserId); //操作人
-            return (ODA.ExecuteNonQuery(objTransaction, "up_mk_activity_delete", message, "rMessage", parames)).ToString();
+            string message = string.Format("删除促销活动子表，操作时间：{0}，操作者：{1}", DateTime.Now, LoginHelper.UserId); //操作人
+            string res = (ODA.ExecuteNonQuery(objTransaction, "up_mk_activity_delete", message, "rMessage", parames)).ToString();
+            return res;
         }
 
 
