@@ -1,9 +1,11 @@
 using System.Data;
 using System.Linq;
+using System.Web.UI.WebControls;
 using OracleStandIn;
 using WebJobs;
 using Xunit;
 using Zenberex.VCS_SAAS.BLL.Account;
+using Zenberex.VCS_SAAS.BLL.Sale;
 using Zenberex.VCS_SAAS.Entity;
 
 namespace Bll.Tests
@@ -119,6 +121,32 @@ namespace Bll.Tests
             WebLogin.SignIn(1, 3, 5);
             new BLLACC_CASH().GetMasterInFo(ref count, 1, " and customerid=101", "", "", 20);
             Assert.Contains("where 1=1 and customerid=101 and (paymentFlag=1 or paymentFlag=3) order by tlamt asc", Commands().Last());
+        }
+
+        [Fact]
+        public void BankListKeepsItsBlankFirstChoice()
+        {
+            Declare("up_bank_getinfo", "rs", ArgDirection.RefCursor, 2);
+            StandInDb.PutRows("up_bank_getinfo", Table("id,name", "1", "工商银行"));
+            var list = new DropDownList();
+
+            new BLLACCBank().BindDropDownList(ref list);
+
+            Assert.Equal(new[] { "0:", "1:工商银行" }, list.Items.Cast<ListItem>().Select(i => i.Value + ":" + i.Text).ToArray());
+        }
+
+        [Fact]
+        public void CashAndSettlement_SendTheAmountWithItsCents()
+        {
+            Declare("up_User_GetName", "rs_out", ArgDirection.RefCursor, 1);
+            Declare("up_Settlement_Cash", "aMessage", ArgDirection.Out, 10);
+            Declare("up_Settlement_Settle", "aMessage", ArgDirection.Out, 10);
+
+            new BLLACC_CASH().Cash(null, "12", "SS", "1", 345678.91m, "2", "0");
+            new BLLSale_Settlement().Settle(null, "12", "SS", "1", 345678.91m, "2", "0");
+
+            Assert.Equal(345678.91m, Call("up_Settlement_Cash")["p7"]);
+            Assert.Equal(345678.91m, Call("up_Settlement_Settle")["p7"]);
         }
     }
 }

@@ -71,7 +71,7 @@ namespace Zenberex.VCS_SAAS.BLL.Account
         /// <param name="amt">金额</param>
         /// <param name="accountid">出纳账户ID</param>
         /// <returns></returns>
-        public string Cash(System.Data.Common.DbTransaction tra, string id, string billtype, string payTypeid, float amt, string accountid, string arid)
+        public string Cash(System.Data.Common.DbTransaction tra, string id, string billtype, string payTypeid, decimal amt, string accountid, string arid)
         {
             object[] param = new object[11];
             param[1] = LoginHelper.RentID;
@@ -100,7 +100,7 @@ namespace Zenberex.VCS_SAAS.BLL.Account
         /// <param name="strDocno"></param>
         /// <param name="strCustomerId"></param>
         /// <returns></returns>
-        public string SettleDiscount(System.Data.Common.DbTransaction tra, string payTypeid, float amt, string accountid, string strDocno, string strCustomerId)
+        public string SettleDiscount(System.Data.Common.DbTransaction tra, string payTypeid, decimal amt, string accountid, string strDocno, string strCustomerId)
         {
             object[] param = new object[14];
             param[1] = LoginHelper.RentID;

@@ -109,8 +109,8 @@ namespace Zenberex.VCS_SAAS.BLL.Account
             ddl.DataSource = dt;
             ddl.DataTextField = "name";
             ddl.DataValueField = "id";
-            ddl.Items.Insert(0, new ListItem("", "0"));
             ddl.DataBind();
+            ddl.Items.Insert(0, new ListItem("", "0"));
         }
 
         private readonly OracleDataAccess _oracleDataAccess = OracleDataAccess.CreateDataAccess();

@@ -70,10 +70,9 @@ namespace Zenberex.VCS_SAAS.BLL.Sale
         /// <summary>
         /// Runs inside the caller's transaction; committing or rolling back is left to the caller.
         /// </summary>
-        public string Settle(DbTransaction tra, string id, string billtype, string payTypeid, float amt, string accountid, string arid)
+        public string Settle(DbTransaction tra, string id, string billtype, string payTypeid, decimal amt, string accountid, string arid)
         {
-            // Parameter order must match up_Settlement_Settle; amt is a float, so amounts with
-            // more digits than float holds lose precision.
+            // Parameter order must match up_Settlement_Settle.
             object[] objParams = new object[] { null, LoginHelper.RentID, LoginHelper.ChainId, id, billtype, payTypeid, accountid, amt, LoginHelper.UserId, new BLLUser().GetUserName(), arid };
             string countLog = "   操作时间：" + DateTime.Now + "。";
             countLog += "操作者ID：" + LoginHelper.UserId + "。";
@@ -81,7 +80,7 @@ namespace Zenberex.VCS_SAAS.BLL.Sale
             return jsonStr;
         }
 
-        public string SettleDiscount(DbTransaction tra, string payTypeid, float amt, string accountid, string strDocno,string strCustomerId)
+        public string SettleDiscount(DbTransaction tra, string payTypeid, decimal amt, string accountid, string strDocno,string strCustomerId)
         {
             // The 2 and the two empty strings are fixed arguments of Up_ACCOther_Convert; ID
             // strings go through XFrame conversion to decimal or int first.
