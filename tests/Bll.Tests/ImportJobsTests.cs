@@ -146,6 +146,43 @@ namespace Bll.Tests
         }
 
         [Fact]
+        public void CustomerAndVendorRowsWhoseCodeExistsAreNotImported()
+        {
+            Declare("up_EXCELIMPORTMESSAGE_Update", "rMessage", ArgDirection.Out, 6);
+            Declare("up_Customer_GetInFo", "rs", ArgDirection.RefCursor, 6);
+            Declare("up_Customer_ValidateName", "rs", ArgDirection.RefCursor, 5);
+            Declare("up_Customer_Insert", "rmessage", ArgDirection.Out, 74);
+            StandInDb.PutRows("up_Customer_GetInFo", Table("ID,CODE", new object[] { "7", "C001" }));
+            DataTable errors = null;
+            var customers = new BLLCustomerEx();
+            var vendors = new BLLCustomerEx();
+
+            Assert.Equal("0", customers.ImportExcelToDataBase(Table("编码,名称", new object[] { "C001", "城东汽修" }), ref errors, 1));
+            Assert.Equal("0", vendors.ImportExcelToDataBase(Table("编码,名称", new object[] { "C001", "博世汽配" }), ref errors, 2));
+
+            Assert.Equal("C001由于编码重复无法导入。", customers.DataError.Rows.Cast<DataRow>().Single()[0]);
+            Assert.Equal("C001由于编码重复无法导入。", vendors.DataError.Rows.Cast<DataRow>().Single()[0]);
+            Assert.DoesNotContain(StandInDb.Journal, e => e.CommandText == "up_Customer_Insert");
+        }
+
+        [Fact]
+        public void PurchaseProductRowWithABadPriceIsReportedAndLaterRowsAreStillImported()
+        {
+            Declare("up_EXCELIMPORTMESSAGE_Update", "rMessage", ArgDirection.Out, 6);
+            Declare("up_store_Validate", "rs", ArgDirection.RefCursor, 3);
+            Declare("up_PurchaseDetailByImp_Insert", "rMessage", ArgDirection.Out, 29);
+            StandInDb.PutRows("up_store_Validate", Table("id", new object[] { "1" }));
+            DataTable rows = Table("零件名称,零件编号,入库数量,入库单价,仓库", new object[] { "刹车片", "P001", "2", "十元", "总仓" }, new object[] { "机油滤清器", "P002", "3", "38.5", "总仓" });
+            DataTable errors = null;
+            var import = new BLLProductImport();
+
+            Assert.Equal("0", import.ImportExcelToDataBase(rows, ref errors, "31", 3));
+
+            Assert.StartsWith("P001由于：System.FormatException", (string)import.DataError.Rows.Cast<DataRow>().Single()[0]);
+            Assert.Equal(new object[] { "P002", 3m, 38.5d }, new[] { Call("up_PurchaseDetailByImp_Insert")["p14"], Call("up_PurchaseDetailByImp_Insert")["p3"], Call("up_PurchaseDetailByImp_Insert")["p4"] });
+        }
+
+        [Fact]
         public void ProductRowWithoutWarehouseOrVendorIsLoggedAndNotAdded()
         {
             Declare("up_EXCELIMPORTMESSAGE_Update", "rMessage", ArgDirection.Out, 6);

@@ -1628,7 +1628,7 @@ namespace Zenberex.VCS_SAAS.BLL.Common
                     if (objCustomer.NAME.Trim() == "")
                         continue;
 
-                    if (VaildateCustomerIsExit("", objCustomer.CODE, 1) && (flaginfo == FLAG))
+                    if (VaildateCustomerIsExit("", objCustomer.CODE, 1))
                     {
                         AddRemarks(objCustomer.CODE + "由于编码重复无法导入。");
                         continue;
@@ -1993,7 +1993,7 @@ namespace Zenberex.VCS_SAAS.BLL.Common
                     if (objCustomer.NAME.Trim() == "")
                         continue;
 
-                    if (_bllCustomer.VaildateCustomerIsExit("", objCustomer.CODE, 2) && (flaginfo == FLAG))
+                    if (_bllCustomer.VaildateCustomerIsExit("", objCustomer.CODE, 2))
                     {
                         AddRemarks(objCustomer.CODE + "由于编码重复无法导入。");
                         continue;

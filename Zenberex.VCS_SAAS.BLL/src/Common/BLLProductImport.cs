@@ -35,9 +35,9 @@ namespace Zenberex.VCS_SAAS.BLL.Common
             int iRownum = DtExeclInFo.Rows.Count;
             int iStoreID = -1;
             int i = 0;
-            try
+            foreach (DataRow dr in DtExeclInFo.Rows)
             {
-                foreach (DataRow dr in DtExeclInFo.Rows)
+                try
                 {
                     i = i + 1;
                     //调存储过程
@@ -151,10 +151,10 @@ namespace Zenberex.VCS_SAAS.BLL.Common
 
 
                 }
-            }
-            catch (Exception e)
-            {
-                AddRemarks(PurchaseEntity.PRODCODE + "由于：" + e + "导入不成功！");
+                catch (Exception e)
+                {
+                    AddRemarks(PurchaseEntity.PRODCODE + "由于：" + e + "导入不成功！");
+                }
             }
             impMessage = new BLLCustomer().ExcelImportMessageEdit("2", LoginHelper.ChainId + "_ImportPurProduct_AllRowNowNum", "0", "0");
             if (DataError.Rows.Count > 0)
