@@ -84,6 +84,16 @@ namespace Bll.Tests
         }
 
         [Fact]
+        public void UsersChainsOfAGivenTenantAreReadWithThatTenant()
+        {
+            Declare("up_Userandchain_GetInFo", null, 4);
+
+            new BLLUserAndChain().GetUserAndChainInFo("5", 1, "8", "6");
+
+            Assert.Equal(new object[] { "8", "5", 1 }, Call("up_Userandchain_GetInFo").Values.Select(v => v.Value));
+        }
+
+        [Fact]
         public void UserParameterIsReadFromTheCachedParameters()
         {
             Declare("up_userparams_GetInFoById", null, 4);

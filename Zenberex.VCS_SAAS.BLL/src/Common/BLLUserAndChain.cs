@@ -70,7 +70,7 @@ namespace Zenberex.VCS_SAAS.BLL.Common
             strCheck += "操作者ID：" + LoginHelper.UserId + "。";
             strCheck += "(用户)ID：" + strUserID + "。";
             DataTable dtReturn = oracleDataAccess.ExecuteDataSet("up_Userandchain_GetInFo", "获取用户所属连锁。" + strCheck,
-                                                                 LoginHelper.RentID,
+                                                                 strRentID,
                                                                  strUserID,
                                                                  intFlag).Tables[0];
             return dtReturn;
