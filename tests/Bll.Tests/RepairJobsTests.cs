@@ -1,9 +1,11 @@
 using System.Data;
+using System.Data.Common;
 using System.Linq;
 using OracleStandIn;
 using Xunit;
 using Zenberex.VCS_SAAS.BLL.MainTain;
 using Zenberex.VCS_SAAS.BLL.MainTain.Report;
+using Zenberex.VCS_SAAS.DAL;
 using Zenberex.VCS_SAAS.Entity;
 
 namespace Bll.Tests
@@ -63,6 +65,32 @@ namespace Bll.Tests
             Assert.Equal("0:维修单未结算", repair.CashierCheckRepairInFo("8", new[] { "", "", "", "" }, "WX2405002"));
         }
 
+
+        [Fact]
+        public void Projects_and_material_returns_are_written_in_the_callers_transaction()
+        {
+            Declare("up_User_GetName", "rs_out", ArgDirection.RefCursor, 1);
+            Declare("up_Maintainproject_Insert", "rMessage", ArgDirection.Out, 16);
+            Declare("up_Maintainproject_Edit", "rMessage", ArgDirection.Out, 15);
+            Declare("up_repairreturn_Insert", "rMessage", ArgDirection.Out, 12);
+            Declare("up_repairreturn_Edit", "rMessage", ArgDirection.Out, 5);
+            Declare("up_repairreturnDetail_Insert", "rMessage", ArgDirection.Out, 13);
+            Declare("up_repairreturnDetail_Edit", "rMessage", ArgDirection.Out, 5);
+            DbConnection conn = OracleDataAccess.CreateDataAccess().CrerateConnection();
+            conn.Open();
+            DbTransaction tran = conn.BeginTransaction();
+
+            new BLLMainTainProject().AddMainTainProjectInfo(new SER_MAINTAINPROJECTEntity { CODE = "XM01", NAME = "更换机油" }, tran, 1);
+            new BLLMainTainProject().EditMainTainProjectInfo(new SER_MAINTAINPROJECTEntity { CODE = "XM01", NAME = "更换机油" }, tran, 1);
+            new BLLRepairReturn().AddRepairReturnInFo(new SER_REPAIRRETURNEntity { REPAIRCODE = "WX2405001" }, tran);
+            new BLLRepairReturn().EditRepairReturnInFo(new SER_REPAIRRETURNEntity { REPAIRCODE = "WX2405001" }, tran);
+            new BLLRepairReturnDetail().AddRepairReturnDetailInFo(new SER_REPAIRRETURNDETALEntity { PRODID = "1001" }, tran);
+            new BLLRepairReturnDetail().EditRepairReturnDetailInFo(new SER_REPAIRRETURNDETALEntity { PRODID = "1001" }, tran);
+            tran.Rollback();
+            conn.Close();
+
+            Assert.All(StandInDb.Journal, e => Assert.Equal("up_User_GetName", e.CommandText));
+        }
 
         private static object[] Args(string procedure) => Call(procedure).Values.Select(v => v.Value).ToArray();
 

@@ -96,7 +96,7 @@ namespace Zenberex.VCS_SAAS.BLL.MainTain
             string strOp = "   操作时间：";
             strOp += System.DateTime.Now;
             strOp += "操作者ID：" + LoginHelper.UserId;
-            string strInfo = oracleDataAccess.ExecuteNonQuery("up_Maintainproject_Insert", "添加维修项目信息" + strOp, "rMessage", objValue).ToString();
+            string strInfo = oracleDataAccess.ExecuteNonQuery(objTransaction, "up_Maintainproject_Insert", "添加维修项目信息" + strOp, "rMessage", objValue).ToString();
 
             return strInfo;
         }
@@ -131,7 +131,7 @@ namespace Zenberex.VCS_SAAS.BLL.MainTain
             string strOp = "   操作时间：";
             strOp += System.DateTime.Now;
             strOp += "操作者ID：" + LoginHelper.UserId;
-            string strInfo = oracleDataAccess.ExecuteNonQuery("up_Maintainproject_Edit", "修改维修项目ID为'" + objEntity.ID + "'的信息" + strOp, "rMessage", objValue).ToString();
+            string strInfo = oracleDataAccess.ExecuteNonQuery(objTransaction, "up_Maintainproject_Edit", "修改维修项目ID为'" + objEntity.ID + "'的信息" + strOp, "rMessage", objValue).ToString();
 
             return strInfo;
         }

@@ -117,7 +117,7 @@ namespace Zenberex.VCS_SAAS.BLL.MainTain
             operatorinfo += DateTime.Now;
             operatorinfo += "操作者ID：" + LoginHelper.UserId;
 
-            string s = oracleDataAccess.ExecuteNonQuery("up_repairreturn_Insert", "添加领料退货信息" + operatorinfo, "rMessage", param).ToString();
+            string s = oracleDataAccess.ExecuteNonQuery(objTransaction, "up_repairreturn_Insert", "添加领料退货信息" + operatorinfo, "rMessage", param).ToString();
             return s;
         }
 
@@ -143,7 +143,7 @@ namespace Zenberex.VCS_SAAS.BLL.MainTain
             operatorinfo += "操作者ID：" + LoginHelper.UserId;
 
 
-            string s = oracleDataAccess.ExecuteNonQuery("up_repairreturn_Edit", "编辑领料退货信息" + operatorinfo, "rMessage", param).ToString();
+            string s = oracleDataAccess.ExecuteNonQuery(objTransaction, "up_repairreturn_Edit", "编辑领料退货信息" + operatorinfo, "rMessage", param).ToString();
             return s;
         }
 

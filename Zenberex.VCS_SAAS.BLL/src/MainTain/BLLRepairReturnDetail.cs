@@ -65,7 +65,7 @@ namespace Zenberex.VCS_SAAS.BLL.MainTain
             infos[11] = objEntity.GUIDERNAME;
             infos[12] = objEntity.WHID;
             infos[13] = objEntity.VENDORID;
-            strReturn = oracleDataAccess.ExecuteNonQuery("up_repairreturnDetail_Insert", "添加领料退货明细信息" + strLog, "rMessage", infos).ToString();
+            strReturn = oracleDataAccess.ExecuteNonQuery(objTransaction, "up_repairreturnDetail_Insert", "添加领料退货明细信息" + strLog, "rMessage", infos).ToString();
             return strReturn;
         }
 
@@ -85,7 +85,7 @@ namespace Zenberex.VCS_SAAS.BLL.MainTain
             infos[3] = objEntity.PRICE;
             infos[4] = objEntity.MID;
             infos[5] = objEntity.WHID;
-            strReturn = (String)oracleDataAccess.ExecuteNonQuery("up_repairreturnDetail_Edit", "编辑领料退货明细信息" + strLog, "rMessage", infos).ToString();
+            strReturn = (String)oracleDataAccess.ExecuteNonQuery(objTransaction, "up_repairreturnDetail_Edit", "编辑领料退货明细信息" + strLog, "rMessage", infos).ToString();
             return strReturn;
         }
 
