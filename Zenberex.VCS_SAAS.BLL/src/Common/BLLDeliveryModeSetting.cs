@@ -73,9 +73,13 @@ namespace Zenberex.VCS_SAAS.BLL.Common
                 var query = string.Format(@" delete STK_DELIVERSETTING t where t.threestoreid={0} and t.rentid={1} and t.chainid={2}",
                     storeId, LoginHelper.RentID, LoginHelper.ChainId);
 
+                // 删除与插入在同一事务中：插入失败时关闭连接即回滚，原设置仍在
+                var conn = oracleDataAccess.CrerateConnection();
+                conn.Open();
+                var tran = conn.BeginTransaction();
                 try
                 {
-                    var result = oracleDataAccess.ExecuteNonQuery(query);
+                    var result = oracleDataAccess.ExecuteNonQuery(tran, query);
 
                     if (result != -1)
                     {
@@ -88,9 +92,10 @@ namespace Zenberex.VCS_SAAS.BLL.Common
 
                         execSql += "end;";
 
-                        result = oracleDataAccess.ExecuteNonQuery(execSql);
+                        result = oracleDataAccess.ExecuteNonQuery(tran, execSql);
                         if (result == 1)
                         {
+                            tran.Commit();
                             return "1";
                         }
 
@@ -102,6 +107,10 @@ namespace Zenberex.VCS_SAAS.BLL.Common
                 catch (Exception e)
                 {
                     return e.Message;
+                }
+                finally
+                {
+                    conn.Close();
                 }
             }
 
