@@ -62,9 +62,9 @@ namespace Zenberex.VCS_SAAS.BLL.Common
                 HttpContext.Current.Session["ChildMenu"] = dtchild;
             }
             DataRow[] dr;
+            sb.Append("[");
             if (dt.Rows.Count > 0)
             {
-                sb.Append("[");
                 foreach (DataRow drParent in dt.Rows)
                 {
                     sb.Append("{");
