@@ -174,7 +174,9 @@ namespace Zenberex.VCS_SAAS.BLL.Common
                     {
                         objEntity.LIMITPRICE = _c.ToDecimal(dr["销售限价"].ToString() == "" ? "0" : dr["销售限价"].ToString());
                     }
-                    strResult = BLLOutProduct.AddOutProduct(objEntity, objEntity.SUPPLYID, objEntity.SUPPLYNAME); 
+                    // 返回第一个失败行的信息，都成功时返回最后一行的结果
+                    string strRowResult = BLLOutProduct.AddOutProduct(objEntity, objEntity.SUPPLYID, objEntity.SUPPLYNAME);
+                    if (strResult == "" || strResult.StartsWith("1")) strResult = strRowResult;
 
                 }
             }
