@@ -6,6 +6,7 @@ using System.Linq;
 using OracleStandIn;
 using Xunit;
 using Zenberex.VCS_SAAS.BLL.Common;
+using Zenberex.VCS_SAAS.BLL.ECommerce;
 using Zenberex.VCS_SAAS.Entity;
 
 namespace Bll.Tests
@@ -88,6 +89,32 @@ namespace Bll.Tests
             new BLLArea().EditArea(new BAS_AREAEntity { aREACODE = "HD", aREANAME = "华东区", rEMARK = "改名" });
 
             Assert.Equal(new object[] { "HD", "华东区", "改名" }, Call("up_Area_Edit").Values.Select(v => v.Value).ToArray());
+        }
+
+        [Fact]
+        public void ChildAreasAreAskedForWithTheirParentArea()
+        {
+            Declare("up_Area_GetInfo", "rs_out", ArgDirection.RefCursor, 6);
+
+            new BLLArea().GetChildAreaInfo("7");
+
+            Assert.Equal(new object[] { "7", 4 }, new[] { Call("up_Area_GetInfo")["p1"], Call("up_Area_GetInfo")["p2"] });
+        }
+
+        [Fact]
+        public void ListsAskedForWithAPageSizeGetThatManyRows()
+        {
+            DataTable rows = Table("ID,NAME", new object[] { "1", "甲" }, new object[] { "2", "乙" }, new object[] { "3", "丙" });
+            foreach (string view in new[] { "v_Searchcustomerinfo", "v_getsupplyonline", "MK_COUPON", "MK_ARTICLE", "XT_Metadata_Column" })
+                StandInDb.PutRows(view, rows);
+            string pageCount = "";
+            int record;
+
+            Assert.Equal(2, new BLLCustomerEx().SearchCustomerInFo(ref pageCount, 1, "", "", "", 2).Rows.Count);
+            Assert.Equal(2, new BLLCustomerEx().GetSupplyOnlineInFo(ref pageCount, 1, "", "", "", "v_getsupplyonline", 2).Rows.Count);
+            Assert.Equal(2, new MK_CouponBLL().GetMkCouponInfo("", 1, 2, out record).Rows.Count);
+            Assert.Equal(2, new ArticleBLL().Search("", 1, 2, out record).Rows.Count);
+            Assert.Equal(2, new BLLMetadataColumn().Search("", 1, 2, out record).Rows.Count);
         }
 
 

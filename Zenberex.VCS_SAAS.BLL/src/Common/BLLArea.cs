@@ -85,7 +85,7 @@ namespace Zenberex.VCS_SAAS.BLL.Common
         }
         public DataTable GetChildAreaInfo(string strAreaid) 
         {
-            return GetAreaInfo("", 4, "", "");
+            return GetAreaInfo(strAreaid, 4, "", "");
         }
         public DataTable GetAreaInfoByAreaID(string strAreaId)
         {

@@ -446,7 +446,7 @@ namespace Zenberex.VCS_SAAS.BLL.Common
         {
             int intErrorNumber = 0;
             IPageDataHandle idata = new DataHandleHelper();
-            DataTable dt = idata.GetDataObject("v_Searchcustomerinfo", ref intErrorNumber, pageIndex, strWhereCondition, sortField, sortDirectory, "查询客户信息");
+            DataTable dt = idata.GetDataObject("v_Searchcustomerinfo", ref intErrorNumber, pageIndex, strWhereCondition, sortField, sortDirectory, "查询客户信息", pagesize);
             pageCount = intErrorNumber.ToString();
 
             return dt;
@@ -529,7 +529,7 @@ namespace Zenberex.VCS_SAAS.BLL.Common
         {
             int intErrorNumber = 0;
             IPageDataHandle idata = new DataHandleHelper();
-            DataTable dt = idata.GetDataObject(strView, ref intErrorNumber, pageIndex, strWhereCondition, sortField, sortDirectory, "查询供应商信息");
+            DataTable dt = idata.GetDataObject(strView, ref intErrorNumber, pageIndex, strWhereCondition, sortField, sortDirectory, "查询供应商信息", PageSize);
             pageCount = intErrorNumber.ToString();
 
             return dt;

@@ -21,7 +21,7 @@ namespace Zenberex.VCS_SAAS.BLL.Common
            record = 0;
            Interface.Common.IPageDataHandle objDataHandle = new Zenberex.VCS_SAAS.Common.DataHandleHelper();
            return objDataHandle.GetDataObject("XT_Metadata_Column"
-               , ref record, pageIndex, where, "exporder", "asc", "查询元数据列信息");
+               , ref record, pageIndex, where, "exporder", "asc", "查询元数据列信息", pageSize);
        }
         #endregion
         #region 根据ID号 删除元数据库中的信息

@@ -17,7 +17,7 @@ namespace Zenberex.VCS_SAAS.BLL.ECommerce
             IPageDataHandle iPageDataHandle = new DataHandleHelper();//分页对象
             return iPageDataHandle.GetDataObject("(select t.id,t.name,t.rentid,t.chainid,t.flag from MK_ARTICLE t)",
                                                  out record, pageIndex,
-                                                 @where, "id", "asc", "查询文章");//查询数据表
+                                                 @where, "id", "asc", "查询文章", pageSize);//查询数据表
         }
 
         /// <summary>

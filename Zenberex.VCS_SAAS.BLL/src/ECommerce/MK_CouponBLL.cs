@@ -80,7 +80,7 @@ namespace Zenberex.VCS_SAAS.BLL.ECommerce
             {
                 IPageDataHandle hanlder = new DataHandleHelper();
                
-                return hanlder.GetDataObject("MK_COUPON", ref record, pageindex, where, "", "", "查询优惠券");
+                return hanlder.GetDataObject("MK_COUPON", ref record, pageindex, where, "", "", "查询优惠券", pagesize);
             }
             catch (Exception ex)
             {
