@@ -211,7 +211,9 @@ namespace Bll.Tests
                 "XS002", "华通汽修", "C001", "", "P002", "机油", "1", "50", "50",
                 "", "", "", "", "", "", "", "", "",
                 "XS003", "", "C001", "2024-03-05", "P003", "滤芯", "1", "20", "20",
-                "XS004", "华通汽修", "C001", "2024-03-05", "P004", "雨刮", "0", "30", "0");
+                "XS004", "华通汽修", "C001", "2024-03-05", "P004", "雨刮", "0", "30", "0",
+                "XS005", "华通汽修", "C001", "2024-13-45", "P005", "灯泡", "1", "10", "10",
+                "XS006", "华通汽修", "C001", "2024-03-05", "P006", "火花塞", "", "25", "0");
             var bll = new BLLHisImport();
 
             Assert.Equal("0", bll.ImportHis(sheet, 1, 1));
@@ -221,10 +223,12 @@ namespace Bll.Tests
                 Enumerable.Range(1, 8).Select(i => row["p" + i]).ToArray());
             Assert.Equal(new object[] { 2m, 95m, 190m, 1 }, new[] { row["p17"], row["p18"], row["p19"], row["p20"] });
             string[] remarks = bll.DataError.Rows.Cast<DataRow>().Select(r => (string)r[0]).ToArray();
-            Assert.Equal(3, remarks.Length);
+            Assert.Equal(5, remarks.Length);
             Assert.Contains("XS002零件编码：P002由于单据日期为空", remarks[0]);
             Assert.Contains("客户名称为空", remarks[1]);
             Assert.Contains("XS004零件编码：P004由于数量为空", remarks[2]);
+            Assert.Contains("XS005零件编码：P005由于单据日期格式不正确", remarks[3]);
+            Assert.Contains("XS006零件编码：P006由于数量为空", remarks[4]);
         }
 
         [Fact]

@@ -168,7 +168,8 @@ namespace Zenberex.VCS_SAAS.BLL.Sale
                         }
                         catch
                         {
-                            strStartSendTime = "";
+                            AddRemarks("单号：" + dtExeclInFo.Rows[i]["单号"].ToString().Trim() + "零件编码：" + dtExeclInFo.Rows[i]["零件编码"].ToString().Trim() + "由于单据日期格式不正确无法导入。");
+                            continue;
                         }
 
                         info[6] = strStartSendTime;
@@ -230,7 +231,7 @@ namespace Zenberex.VCS_SAAS.BLL.Sale
                     //数量必须
                     if (dtExeclInFo.Columns.Contains("数量"))
                     {
-                        if (dtExeclInFo.Rows[i]["数量"].ToString().Trim() == "0" || dtExeclInFo.Rows[i]["数量"].ToString().Trim() == "NULL")
+                        if (dtExeclInFo.Rows[i]["数量"].ToString().Trim() == "" || dtExeclInFo.Rows[i]["数量"].ToString().Trim() == "0" || dtExeclInFo.Rows[i]["数量"].ToString().Trim() == "NULL")
                         {
                             AddRemarks("单号：" + dtExeclInFo.Rows[i]["单号"].ToString().Trim() + "零件编码：" + dtExeclInFo.Rows[i]["零件编码"].ToString().Trim() + "由于数量为空无法导入。");
                             continue;
