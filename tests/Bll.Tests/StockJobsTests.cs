@@ -62,6 +62,18 @@ namespace Bll.Tests
         }
 
         [Fact]
+        public void Move_AtAStockPriceBelowOneKeepsThatPrice()
+        {
+            DeclareMove();
+            StandInDb.PutRows("stk_balance", Table("FPRICE", "0.5"));
+
+            Assert.Equal("1:2", SaveMove());
+
+            Assert.Equal(1m, Call("up_Move_Insert")["p7"]);
+            Assert.Equal(0.5m, Call("up_MoveDetail_Insert")["p4"]);
+        }
+
+        [Fact]
         public void Move_ThatFailsItsAuditIsDeletedAgain()
         {
             DeclareMove();

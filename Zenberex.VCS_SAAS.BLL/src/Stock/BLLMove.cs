@@ -276,7 +276,7 @@ namespace Zenberex.VCS_SAAS.BLL.Stock
                 string balanceSql = "select t.fprice from stk_balance t where t.prodid={0} and t.whid={1} and t.rentid={2} and t.chainid={3}";
                 string balanceSqlWhere = string.Format(balanceSql, detialEntity.PRODID, moveEntity.OUTWHID, moveEntity.RENTID, moveEntity.CHAINID);
                 string balanceResult = dataAccess.ExecuteScalar(balanceSqlWhere)?.ToString();
-                if (balanceResult != null && balanceResult._v().IsNotEmpty() && balanceResult._c().ToInt() != 0)
+                if (balanceResult != null && balanceResult._v().IsNotEmpty() && balanceResult._c().ToDecimal() != 0)
                 {
                     detialEntity.PRICE = balanceResult._c().ToDecimal();
                     moveEntity.TLAMT = balanceResult._c().ToDecimal() * detialEntity.QTY;
