@@ -166,6 +166,24 @@ namespace Bll.Tests
         }
 
         [Fact]
+        public void VendorRowsAreAddedWithTheirOwnDeliveryCycleAndPaymentMethod()
+        {
+            Declare("up_EXCELIMPORTMESSAGE_Update", "rMessage", ArgDirection.Out, 6);
+            Declare("up_Customer_GetInFo", "rs", ArgDirection.RefCursor, 6);
+            Declare("up_Customer_ValidateName", "rs", ArgDirection.RefCursor, 5);
+            Declare("up_Customer_InsertEx", "rmessage", ArgDirection.Out, 75);
+            StandInDb.PutRows("bas_accbalance", Table("ID,NAME", new object[] { "3", "现金" }));
+            DataTable rows = Table("编码,名称,默认支付方式,到货周期", new object[] { "V001", "博世汽配", "现金", "7" }, new object[] { "V002", "曼牌滤清器", "支票", "" });
+            DataTable errors = null;
+
+            new BLLCustomerEx().ImportExcelToDataBase(rows, ref errors, 2);
+
+            JournalEntry[] vendors = StandInDb.Journal.Where(e => e.CommandText == "up_Customer_InsertEx").ToArray();
+            Assert.Equal(new object[] { "V001", 3m, 7 }, new[] { vendors[0]["p3"], vendors[0]["p28"], vendors[0]["p41"] });
+            Assert.Equal(new object[] { "V002", -1m, 0 }, new[] { vendors[1]["p3"], vendors[1]["p28"], vendors[1]["p41"] });
+        }
+
+        [Fact]
         public void PurchaseProductRowWithABadPriceIsReportedAndLaterRowsAreStillImported()
         {
             Declare("up_EXCELIMPORTMESSAGE_Update", "rMessage", ArgDirection.Out, 6);

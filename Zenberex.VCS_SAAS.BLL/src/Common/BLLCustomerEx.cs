@@ -1812,6 +1812,7 @@ namespace Zenberex.VCS_SAAS.BLL.Common
                         }
                         else
                         {
+                            blnIsExit = false;
                             string strTemp = "0";
                             string strWhere = " and issystem=0 and rentid=" + LoginHelper.RentID + " and ChainID=" + LoginHelper.ChainId;
                             strWhere += " and  username Like '%" + dataRow["所属业务员"].ToString().Trim().Replace("'", "''") + "%'";
@@ -1836,6 +1837,7 @@ namespace Zenberex.VCS_SAAS.BLL.Common
                         }
                         else
                         {
+                            blnIsExit = false;
                             string strTemp = "0";
                             string strsql = "";
                             strsql = " and rentid=" + LoginHelper.RentID + " and ChainID=" + LoginHelper.ChainId;
@@ -2144,6 +2146,7 @@ namespace Zenberex.VCS_SAAS.BLL.Common
                         else
                         {
                             blnIsExit = false;
+                            objCustomer.PAYMENTID = -1;
                             string strTemp = "0";
                             string strsql = "";
                             strsql = " and rentid=" + LoginHelper.RentID + " and ChainID=" + LoginHelper.ChainId;
@@ -2203,7 +2206,6 @@ namespace Zenberex.VCS_SAAS.BLL.Common
                     objCustomer.CHAINID = Util._c.ToInt(LoginHelper.ChainId); ;
                     objCustomer.EMPCOUNTS = 0;
                     objCustomer.TURNOVER = 0;
-                    objCustomer.DELIVERCYCLE = 0;
                     objCustomer.TYPEID = 0;
                     string strCount = "";
                     if (dtExeclInFo.Columns.Contains("账期"))
