@@ -102,7 +102,7 @@ namespace Zenberex.VCS_SAAS.BLL.WeiXin
             }
             catch
             {
-                return str;
+                throw;
             }
         }
 
